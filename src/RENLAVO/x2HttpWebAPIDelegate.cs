@@ -1,0 +1,11 @@
+using System.Security.Policy;
+using UnityEngine;
+
+namespace RENLAVO
+{
+    public delegate void DDEventCallback(object data);
+	/// <summary>
+	/// Unlike DDEventCallback, this callback returns a bool to its caller.
+	/// </summary>
+	public delegate bool DDTouchCallback(DDTouch touch);
+}

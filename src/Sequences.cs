@@ -1,0 +1,16 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+// Example of sequences
+public class Sequences : MonoBehaviour
+{
+    public Transform target;
+
+    void Start()
+    {
+        // Base sequence
+        DOTween.Sequence().Append(target.DOMoveY(100f, 10f)).SetLoops(-1);
+    }
+}

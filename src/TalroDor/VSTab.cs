@@ -1,0 +1,14 @@
+using Stores;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace TalroDor
+{
+    /// <summary>
+    /// Only the Welcome tab is defined.
+    /// </summary>
+    public enum VSTab
+    {
+        Welcome
+    };
+}
