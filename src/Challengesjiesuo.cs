@@ -258,11 +258,12 @@ public class Challengesjiesuo : MonoBehaviour {
                     xingGo = GameObject.Find("/Canvas/BG/panel星球/Image星球3");
                 }
                 // Writes the unlock to the save data for the current board shape. Planets 2 and 3
-                // also switch the level mode to their own set.
+                // also switch the level mode to their own set; planet 2's 160-level set never
+                // replaces planet 3's 240-level one.
                 if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0)
                 {
                     GamePref.sInstance.UnLock解锁模式 = unlock解锁模式;
-                    if (index == 0)
+                    if (index == 0 && GamePref.sInstance.GQ关卡模式.Length < GamePref.sInstance.GQ关卡模式1.Length)
                     {
                         GamePref.sInstance.GQ关卡模式 = GamePref.sInstance.GQ关卡模式1;
                     }
@@ -275,7 +276,7 @@ public class Challengesjiesuo : MonoBehaviour {
                 else
                 {
                     GamePref.sInstance.LUnLock解锁模式 = unlock解锁模式;
-                    if (index == 0)
+                    if (index == 0 && GamePref.sInstance.LGQ关卡模式.Length < GamePref.sInstance.LGQ关卡模式1.Length)
                     {
                         GamePref.sInstance.LGQ关卡模式 = GamePref.sInstance.LGQ关卡模式1;
                     }

@@ -249,9 +249,12 @@ public class CreateBoom : MonoBehaviour
         {
             ZhangAi不重复();
             // When the picked cell is too close to a same-coloured obstacle, no obstacle is
-            // placed. The candidate lists are also not cleared in this branch.
+            // placed, and the candidate lists are cleared for the next scan.
             if (isChongFu)
             {
+                darrayList.Clear();
+                slotXList.Clear();
+                slotYList.Clear();
                 GamePref.sInstance.IsTouch正在融合中 = 0;
                 DaoJuManager.Instance.BeginDaoJu可以使用道具();
             }
@@ -360,12 +363,12 @@ public class CreateBoom : MonoBehaviour
         {
             // The square board uses a window of x-3..x+2 and y-3..y+1. The hexagon board uses a
             // wider y range, y-4..y+3.
-            for (int i = ChongFuX - 3; i < ChongFuX + 3; i++)
+            for (int i = ChongFuX - 3; i < Mathf.Min(ChongFuX + 3, arrayX); i++)
             {
-                for (int j = ChongFuY - 3; j < ChongFuY + 2; j++)
+                for (int j = ChongFuY - 3; j < Mathf.Min(ChongFuY + 2, arrayY); j++)
                 {
-                    // Indices that fall outside the board are clamped to the edge, so edge cells
-                    // get checked more than once.
+                    // The loops stop at the board's last row and column; a start below 0 is
+                    // raised to 0.
                     if (i < 0)
                         i = 0;
                     if (i > arrayX - 1)
@@ -384,9 +387,9 @@ public class CreateBoom : MonoBehaviour
         }
         else
         {
-            for (int i = ChongFuX - 3; i < ChongFuX + 3; i++)
+            for (int i = ChongFuX - 3; i < Mathf.Min(ChongFuX + 3, arrayX); i++)
             {
-                for (int j = ChongFuY - 4; j < ChongFuY + 4; j++)
+                for (int j = ChongFuY - 4; j < Mathf.Min(ChongFuY + 4, arrayY); j++)
                 {
                     if (i < 0)
                         i = 0;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using RENLAVO;
 using DG.Tweening;
 using System.Collections;
 using UnityEngine.UI;

@@ -2548,12 +2548,17 @@ public class GameManager : MonoBehaviour {
     /// <summary>
     /// Shows the chain's points. Two or more merges slide in a combo banner from the right. A
     /// single merge pops the number over the cell, coloured by the result value in colorIndex. The
-    /// chain lists are cleared here, so the next chain starts empty. The whole popup is skipped in
-    /// challenge modes that track M, item or bomb targets.
+    /// chain lists are cleared here in both branches, so the next chain starts empty. The whole
+    /// popup is skipped in challenge modes that track M, item or bomb targets.
     /// </summary>
     public IEnumerator ComboScore分数框(int pos, int score) {
         if (ChallengeMode.Instance.is是否需要判断M || ChallengeMode.Instance.is是否需要判断Wupin
                                                           || ChallengeMode.Instance.is是否需要判断Bomb) { 
+            comboList连消除.Clear();
+            score存储分数框的位置X.Clear();
+            score存储分数框的位置Y.Clear();
+            bombList炸弹消除.Clear();
+            mListM合成周围的棋子数.Clear();
         }
         else {
             bool isCombo = false;

@@ -685,14 +685,15 @@ public class GameOverManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Switches the level mode string to the one for the newly unlocked world, keeps the lock image
-    /// and mask up for 2 seconds, then allows clicks again.
+    /// Switches the level mode string to the one for the newly unlocked world (the second world's
+    /// 160-level string never replaces the third's 240-level one), keeps the lock image and mask up
+    /// for 2 seconds, then allows clicks again.
     /// </summary>
     IEnumerator lockTime()
     {
         if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0)
         {
-            if (JieSuoIndex == 1)
+            if (JieSuoIndex == 1 && GamePref.sInstance.GQ关卡模式.Length < GamePref.sInstance.GQ关卡模式1.Length)
             {
                 GamePref.sInstance.GQ关卡模式 = GamePref.sInstance.GQ关卡模式1;
             }
@@ -703,7 +704,7 @@ public class GameOverManager : MonoBehaviour
         }
         else
         {
-            if (JieSuoIndex == 1)
+            if (JieSuoIndex == 1 && GamePref.sInstance.LGQ关卡模式.Length < GamePref.sInstance.LGQ关卡模式1.Length)
             {
                 GamePref.sInstance.LGQ关卡模式 = GamePref.sInstance.LGQ关卡模式1;
             }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using RENLAVO;
 using System.Collections;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;

@@ -200,6 +200,7 @@ namespace RENLAVO
 			// the Action<bool> below, and ProcessPurchase if there are previously purchased products to restore.
 			
 			apple.RestoreTransactions(result => {
+				mState = DDIapMobileState.INIT_SUCCESS;
 				// The first phase of restoration. If no more responses are received on ProcessPurchase then 
 				// no purchases are available to be restored.
 				if(result)

@@ -90,7 +90,7 @@ namespace RENLAVO
             {
                 if( aBonusAction != null )
                 {
-                    aBonusAction(false);
+                    aBonusAction(aSuccess);
                 }
             };
             mIsShowing = true;

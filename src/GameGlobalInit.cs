@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class ____GameGlobalInit
+public class GameGlobalInit
 {
-    public ____GameGlobalInit()
+    public GameGlobalInit()
     {
 
     }
