@@ -148,6 +148,11 @@ public static class SceneTable
             ("/Sequences", typeof(Sequences)),
         };
 
+        // The shared components prefab that DDGlobalInitAI instantiates and keeps across loads holds
+        // the AppLovin listener, which the SDK finds by name.
+        Resources.Load<GameObject>("DDShareComponents").transform.Find("DDAppLovinEventListener")
+            .gameObject.AddComponent<RENLAVO.DDAppLovinEventListener>();
+
         // In no scene: prefab scripts (Item, NewItem, BoomItem, ZhangAiItem, ItemPos, SlotShadow,
         // GuanQiaItem, SelfAdTemplateAI, DDGAv4Init in DDShareComponents), _DDiPhoneBangSwitch
         // (nothing places it), and DaoJuxuliezhen (its Update never returns).

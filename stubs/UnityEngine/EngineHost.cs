@@ -557,7 +557,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsNotSerialized || f.IsDefined(typeof(HideInInspector), false)) continue;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.Attributes.HasFlag(FieldAttributes.NotSerialized) || f.IsDefined(typeof(HideInInspector), false)) continue;
                     object v = f.GetValue(c);
                     Type e = f.FieldType.IsArray ? f.FieldType.GetElementType()
                         : f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : null;
@@ -662,7 +662,7 @@ namespace UnityEngine
                 bool stub = t.Assembly == typeof(EngineHost).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized) continue;
+                    if (f.IsInitOnly || f.Attributes.HasFlag(FieldAttributes.NotSerialized)) continue;
                     if (!stub && !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
                     if (t == typeof(Behaviour) && f.Name != "mEnabled") continue;
                     object v = f.GetValue(from);
