@@ -42,6 +42,11 @@ public class SlotPanel : MonoBehaviour
     private float 格子宽;
     private float 格子高;
 
+    /// <summary>
+    /// Pieces a block-count level allows.
+    /// </summary>
+    private const int blockNum块数 = 40;
+
     void Awake()
     {
         Instance = this;
@@ -61,14 +66,18 @@ public class SlotPanel : MonoBehaviour
                 isBomb = true;
                 break;
             default:
-                // Challenge: the level's digit, as ChallengeMode reads it. Bomb levels (2, 6, 0) hold
-                // bombs, item levels (4, 8) items, 5-8 obstacles. Only 7 runs on time; every other
-                // level counts blocks (ChallengeMode sets GameManager.blockNum).
-                int digit = GamePref.sInstance.CurrentMode当前模式;
-                isBomb = digit == 2 || digit == 6 || digit == 0;
-                isWuPin = digit == 4 || digit == 8;
-                isZhangAi = digit >= 5 && digit <= 8;
-                isBlock = digit != 7;
+                // Challenge: the level's digit picks what the board holds (ChallengeMode picks the
+                // target to match). 1, 3 and 5 have a plain board.
+                switch (GamePref.sInstance.CurrentMode当前模式)
+                {
+                    case 2: isBomb = true; break;
+                    case 4: isWuPin = true; break;
+                    case 6: isBlock = true; break;
+                    case 7: isZhangAi = true; break;
+                    case 8: isBomb = true; isBlock = true; break;
+                    case 9: isWuPin = true; isZhangAi = true; break;
+                    case 0: isBomb = true; isZhangAi = true; break;
+                }
                 break;
         }
 
@@ -128,14 +137,15 @@ public class SlotPanel : MonoBehaviour
         dd.darray = new int[arrayX, arrayY];
         dd.carray = new int[arrayX, arrayY];
         dd.zarray = new int[arrayX, arrayY];
-        // A new board starts with the pieces free to move (a game over sends them home and
-        // leaves this set).
+        // A new board starts with no game over pending and the pieces free to move.
+        dd.IsFaliure = false;
         dd.IsHui回到原来位置 = false;
 
         GameManager.Instance.SetArray设置数组(array);
-        // 1 picks the challenge panel's boxes, whose labels ChallengeMode filled in its Awake.
         if (GamePref.sInstance.GameMode游戏模式 == 4 || GamePref.sInstance.GameMode游戏模式 == 8)
         {
+            // The challenge score boxes parse the target label; ChallengeMode writes the target.
+            GameObject.Find("/Canvas/BG/challengePanel/mubiao目标分/mubiaoscore").GetComponent<Text>().text = "0";
             GameManager.Instance.Score分数初始化(1);
         }
         else
@@ -166,7 +176,8 @@ public class SlotPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits one frame, so that CreateItem has placed its tray slots.
+    /// Waits one frame, so that CreateItem has placed its tray slots and ChallengeMode has set the
+    /// level's targets.
     /// </summary>
     private IEnumerator BeginGame开始游戏()
     {
@@ -189,6 +200,12 @@ public class SlotPanel : MonoBehaviour
         else
         {
             CreateItem.Instance.Randomfunction随机方法();
+        }
+
+        if (isBlock)
+        {
+            GameManager.Instance.blockNum = blockNum块数;
+            GameManager.Instance.ShowBlockText();
         }
 
         if (GamePref.sInstance.GameMode游戏模式 == 4 || GamePref.sInstance.GameMode游戏模式 == 8)

@@ -2,6 +2,7 @@
 // each test plays as a player would, through the scene table and the given scripts.
 using System;
 using System.IO;
+using System.Reflection;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -17,8 +18,23 @@ public abstract class Play : IDisposable
     protected Play()
     {
         Environment.SetEnvironmentVariable("DD_DATA_DIR", mDir);
+        FreshStatics(typeof(GameManager).Assembly);
         UnityEngine.Random.InitState(1);
         Session = new Session(Out);
+    }
+
+    /// <summary>Each test is a new launch of the game: the scripts' static state starts again.</summary>
+    static void FreshStatics(Assembly game)
+    {
+        foreach (Type t in game.GetTypes())
+        {
+            if (t.ContainsGenericParameters) continue;
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            }
+            t.TypeInitializer?.Invoke(null, null);
+        }
     }
 
     /// <summary>Starts in scene Main (or another), after any prefs the test sets up.</summary>
