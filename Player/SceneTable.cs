@@ -152,6 +152,9 @@ public static class SceneTable
         // the AppLovin listener, which the SDK finds by name.
         Resources.Load<GameObject>("DDShareComponents").transform.Find("DDAppLovinEventListener")
             .gameObject.AddComponent<RENLAVO.DDAppLovinEventListener>();
+        // The tray's square and hexagonal pieces carry the script that drags them.
+        Resources.Load<GameObject>("Prefabs/Item").AddComponent<Item>();
+        Resources.Load<GameObject>("Prefabs/LItem").AddComponent<Item>();
 
         // In no scene: prefab scripts (Item, NewItem, BoomItem, ZhangAiItem, ItemPos, SlotShadow,
         // GuanQiaItem, SelfAdTemplateAI, DDGAv4Init in DDShareComponents), _DDiPhoneBangSwitch

@@ -480,7 +480,8 @@ namespace UnityEngine
                 {
                     foreach (Transform start in fromRoot ? new[] { r.transform } : Descendants(r.transform))
                     {
-                        if (start.name != parts[0]) continue;
+                        // The first part must be an active object; below it the path reaches inactive ones too.
+                        if (start.name != parts[0] || !start.gameObject.activeInHierarchy) continue;
                         Transform t = start; int depth = 1;
                         while (depth < parts.Length)
                         {
@@ -489,7 +490,7 @@ namespace UnityEngine
                             if (next == null) break;
                             t = next; depth++;
                         }
-                        if (depth == parts.Length) return t.gameObject.activeInHierarchy ? t.gameObject : null;
+                        if (depth == parts.Length) return t.gameObject;
                         if (depth > bestDepth) { best = t; bestDepth = depth; }
                     }
                 }
@@ -503,7 +504,7 @@ namespace UnityEngine
                 i = 1;
             }
             for (; i < parts.Length; i++) at = MakePlaceholderChild(at, parts[i]);
-            return at.gameObject.activeInHierarchy ? at.gameObject : null;
+            return at.gameObject;
         }
 
         static IEnumerable<Transform> Descendants(Transform t)
