@@ -57,9 +57,23 @@ public static class SceneTable
             ("/Canvas/HelpBG", typeof(HelpManager)),        // HelpManager.Instance finds "HelpBG"
             ("/Canvas/HelpBG", typeof(HelpAnimation)),      // holds references only
             ("/Canvas/HelpBG/LetsPlay", typeof(LetsPlayAnimation)), // LetsPlayAnimation.Instance finds "LetsPlay"
-            ("/Canvas/HelpBG/item1", typeof(HelpItem)),     // the pair found by name ("item1", "item2") by HelpManager and HelpItem
-            ("/Canvas/HelpBG/item2", typeof(HelpItem)),
             ("/Canvas/HelpBG/rotateImg", null),             // no script: HelpItem.Start finds it by name
+            // The square layouts, child 0 of HelpManager's panels (child 1, the hexagonal ones, is
+            // not laid out). The piece the player drags (HelpItem) is "item1", a pair "item1" and
+            // "item2", dropped on "slotitem1"/"slotitem2"; HelpItem and HelpManager find them by
+            // those names. A single piece, then the pair, then the bomb demo's piece (names "4" ours).
+            ("/Canvas/HelpBG/putongGO/4/item1", typeof(HelpItem)),
+            ("/Canvas/HelpBG/putongGO/4/slotitem1", null),
+            ("/Canvas/HelpBG/rotaGO/4/item1", typeof(HelpItem)),
+            ("/Canvas/HelpBG/rotaGO/4/item2", typeof(HelpItem)),
+            ("/Canvas/HelpBG/rotaGO/4/slotitem1", null),
+            ("/Canvas/HelpBG/rotaGO/4/slotitem2", null),
+            ("/Canvas/HelpBG/BombGO/4/item1", typeof(HelpItem)),
+            ("/Canvas/HelpBG/BombGO/4/slotitem1", null),
+            // The obstacle guide's two pieces (HelpManager's fields), dropped on "slotitem2" in turn.
+            ("/Canvas/HelpBG/itemTuozhuai", typeof(HelpItem)),
+            ("/Canvas/HelpBG/itemTuozhuai8", typeof(HelpItem)),
+            ("/Canvas/HelpBG/ZhangAiGO/4/slotitem2", null),
             ("/Canvas/HelpBG/WuPinGO/nanguaL", typeof(WuPinAnimation)), // bobbing items of the item guide (HelpManager.nanguaL/R)
             ("/Canvas/HelpBG/WuPinGO/nanguaR", typeof(WuPinAnimation)),
         };
@@ -68,6 +82,7 @@ public static class SceneTable
         // (GameComeInHelpIndex 1/2/3).
         scenes["Help1"] = new List<(string path, Type script)>
         {
+            ("/Canvas/BG", typeof(Help1Manager)),           // opens the page of GameComeInHelpIndex
             ("/Canvas/BG/Scroll View", typeof(RENLAVO.DDPageView)),
             ("/Canvas/BG/Scroll View/Viewport/Content/Page0/ShopHSZ", typeof(PropAnimations)), // the bin HelpDaoju finds by this path
             ("/Canvas/BG/Scroll View/Viewport/Content/Page0/hszItem", typeof(HelpDaoju)),      // the piece thrown into the bin (name ours)
@@ -120,9 +135,10 @@ public static class SceneTable
             ("/Canvas/BG/bgparent背景父物体/SuccessBg关卡/RotateQuan光圈", typeof(RotateQuan)), // light ring behind the stars (name ours)
         };
 
-        // Pushed over Game by GameManager.pause暂停按钮; no script in src/ is its own.
+        // Pushed over Game by GameManager.pause暂停按钮.
         scenes["Pause"] = new List<(string path, Type script)>
         {
+            ("/Canvas/BG", typeof(PauseManager)),           // its close button pops back to the board
             ("/DDGameShowPageAd", typeof(DDGameShowPageAd)), // the framework's drop-in page ad; keeps this name itself
         };
 
@@ -131,11 +147,11 @@ public static class SceneTable
         {
             ("/DDGlobalInitAI", typeof(DDGlobalInitAI)),
             ("/Canvas/AdIapDemoAI", typeof(AdIapDemoAI)),
-            ("/Canvas/TAll", null),                         // no script: the network toggles (Toggle), found by name by WhickToggle
-            ("/Canvas/TAdmob", null),
-            ("/Canvas/TUnity", null),
-            ("/Canvas/TVungle", null),
-            ("/Canvas/TAppLovin", null),
+            ("/Canvas/TAll", typeof(UnityEngine.UI.Toggle)), // the network toggles, found by name by WhickToggle
+            ("/Canvas/TAdmob", typeof(UnityEngine.UI.Toggle)),
+            ("/Canvas/TUnity", typeof(UnityEngine.UI.Toggle)),
+            ("/Canvas/TVungle", typeof(UnityEngine.UI.Toggle)),
+            ("/Canvas/TAppLovin", typeof(UnityEngine.UI.Toggle)),
         };
 
         // DOTween samples.
@@ -152,12 +168,71 @@ public static class SceneTable
         // the AppLovin listener, which the SDK finds by name.
         Resources.Load<GameObject>("DDShareComponents").transform.Find("DDAppLovinEventListener")
             .gameObject.AddComponent<RENLAVO.DDAppLovinEventListener>();
-        // The tray's square and hexagonal pieces carry the script that drags them.
+        // ... and the analytics object whose MyAwake DDGlobalInitAI calls.
+        Resources.Load<GameObject>("DDShareComponents").transform.Find("GAv4").gameObject.AddComponent<DDGAv4Init>();
+        // The tray's square and hexagonal pieces carry the script that drags them, and ItemPos, which
+        // a placement removes and a game over's "Item回到原来位置" broadcast reaches.
         Resources.Load<GameObject>("Prefabs/Item").AddComponent<Item>();
         Resources.Load<GameObject>("Prefabs/LItem").AddComponent<Item>();
+        Resources.Load<GameObject>("Prefabs/Item").AddComponent<ItemPos>();
+        Resources.Load<GameObject>("Prefabs/LItem").AddComponent<ItemPos>();
+        // The one placement that input depends on and the code does not give: DaoJuHuiShou takes a
+        // finger within its hit box as a drop into the bin, so the bin sits in the bottom-left
+        // corner, clear of the board and the tray, not at the canvas centre (numbers ours).
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            if (scene.name == "Game") GameObject.Find("/Canvas/BG/LJ回收站Panel").transform.localPosition = new Vector3(-290, -560, 0);
+        };
+        // What the tutorial scene holds and the table cannot say: the panels HelpManager turns on
+        // start hidden, the board pieces its fields name are not called "item1"/"item2" (HelpItem
+        // finds its partner by those names), and the pieces and their drop slots sit apart, a pair
+        // level across the middle (positions ours, canvas units).
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            if (scene.name != "Help") return;
+            Transform bg = GameObject.Find("/Canvas/HelpBG").transform;
+            foreach (Transform t in bg)
+            {
+                if (t.name == "item1" || t.name == "item2") t.name += "棋盘";
+            }
+            foreach (string hidden in new[] { "putongGO/4", "rotaGO", "rotaGO/4", "BombGO", "BombGO/4", "ZhangAiGO/4", "itemTuozhuai8" })
+            {
+                bg.Find(hidden).gameObject.SetActive(false);
+            }
+            foreach (string slot in new[] { "putongGO/4/slotitem1", "rotaGO/4/slotitem1", "BombGO/4/slotitem1", "ZhangAiGO/4/slotitem2" })
+            {
+                bg.Find(slot).localPosition = new Vector3(0, 200, 0);
+            }
+            bg.Find("rotaGO/4/slotitem2").localPosition = new Vector3(0, 100, 0);
+            bg.Find("rotaGO/4/item1").localPosition = new Vector3(-56, 0, 0);
+            bg.Find("rotaGO/4/item2").localPosition = new Vector3(56, 0, 0);
+        };
+        // The self-ad prefab that SelfAdTemplateAI.Show instantiates carries its script.
+        Resources.Load<GameObject>("SelfAdTemplate").AddComponent<SelfAdTemplateAI>();
+        // The hourglass prefab's turning image (name ours).
+        Resources.Load<GameObject>("DDHourGlassCanvas").transform.Find("HourGlass").gameObject.AddComponent<RENLAVO.DDHourGlass>();
+        // The level buttons that ControlScrollView.Set关卡布局 copies show their own lock and stars:
+        // child 0 the number, 1-3 shown when open, 4-6 the stars, 7 the lock (GuanQiaItem).
+        foreach (string level in new[] { "Prefabs/guanqia", "Prefabs/guanqia6" })
+        {
+            GameObject button = Resources.Load<GameObject>(level);
+            button.AddComponent<GuanQiaItem>();
+            for (int i = 1; i <= 7; i++) button.transform.GetChild(i).gameObject.SetActive(false);
+        }
+        // The reward copies that ShopManager.GetProp获得道具 spawns rise and turn (ShopDaoJu's "(Clone)" cases).
+        Resources.Load<GameObject>("Prefabs/ShopHSZ").AddComponent<ShopDaoJu>();
+        Resources.Load<GameObject>("Prefabs/ShopDaoJu单消GO").AddComponent<ShopDaoJu>();
+        Resources.Load<GameObject>("Prefabs/ShopDaoJu撤销GO").AddComponent<ShopDaoJu>();
+        // The bombs that CreateBoom and the board restore copy count down (BoomItem); a new bomb's
+        // label reads 07 before CreateBoom writes it, as BoomItem.Start parses it first.
+        foreach (string bomb in new[] { "Prefabs/4Bomb", "Prefabs/6Bomb" })
+        {
+            GameObject prefab = Resources.Load<GameObject>(bomb);
+            prefab.AddComponent<BoomItem>();
+            prefab.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = "07";
+        }
 
-        // In no scene: prefab scripts (Item, NewItem, BoomItem, ZhangAiItem, ItemPos, SlotShadow,
-        // GuanQiaItem, SelfAdTemplateAI, DDGAv4Init in DDShareComponents), _DDiPhoneBangSwitch
+        // In no scene: prefab scripts (NewItem, ZhangAiItem, SlotShadow), _DDiPhoneBangSwitch
         // (nothing places it), and DaoJuxuliezhen (its Update never returns).
     }
 }

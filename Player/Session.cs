@@ -35,7 +35,8 @@ namespace Player
         /// <summary>Carries out one command line; false for quit.</summary>
         public bool Run(string line)
         {
-            string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            // Words split at spaces; "quoted words" keep theirs (a path like "/Canvas/BG/Scroll View").
+            string[] w = System.Text.RegularExpressions.Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
             if (w.Length == 0 || w[0].StartsWith("#")) return true;
             int errors = EngineHost.Errors.Count;
             switch (w[0])
@@ -45,7 +46,7 @@ namespace Player
                 case "pop": SceneManager.UnloadSceneAsync(SceneManager.GetSceneAt(SceneManager.sceneCount - 1)); EngineHost.RunFrames(1); break;
                 case "press": Press(w[1], w.Skip(2).ToArray()); EngineHost.RunFrames(1); break;
                 case "tap": Tap(Object(w[1])); EngineHost.RunFrames(1); break;
-                case "drag": Drag(Object(w[1]), Point(w.Skip(2).ToArray())); EngineHost.RunFrames(1); break;
+                case "drag": Drag(Object(w[1]), Point(w.Skip(2).ToArray()), w.Length == 3); EngineHost.RunFrames(1); break;
                 case "wait": EngineHost.RunSeconds(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "show": Show(Object(w[1]).transform, ""); break;
                 case "scenes": mOut.WriteLine(string.Join(" ", Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name))); break;
@@ -66,9 +67,13 @@ namespace Player
             return go;
         }
 
-        /// <summary>A button press: the public handler on the live component of that type.</summary>
+        /// <summary>A button press: the public handler on the live component of that type. A last
+        /// argument "@PATH" names the button pressed (currentSelectedGameObject), else it is the
+        /// component's own object.</summary>
         static void Press(string typeAndMethod, string[] args)
         {
+            string at = args.Length > 0 && args[args.Length - 1].StartsWith("@") ? args[args.Length - 1].Substring(1) : null;
+            if (at != null) args = args.Take(args.Length - 1).ToArray();
             int dot = typeAndMethod.LastIndexOf('.');
             string typeName = typeAndMethod.Substring(0, dot), method = typeAndMethod.Substring(dot + 1);
             Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null)
@@ -76,7 +81,7 @@ namespace Player
             Component c = (Component)UnityEngine.Object.FindObjectOfType(type) ?? throw new ArgumentException("no live " + typeName);
             MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public).First(x => x.Name == method && x.GetParameters().Length == args.Length);
             object[] values = m.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-            EventSystem.current.SetSelectedGameObject(c.gameObject);
+            EventSystem.current.SetSelectedGameObject(at != null ? Object(at) : c.gameObject);
             try { m.Invoke(c, values); }
             catch (TargetInvocationException e) { EngineHost.Report(e); }
         }
@@ -126,7 +131,11 @@ namespace Player
             Send<IPointerClickHandler>(go, e, (h, d) => h.OnPointerClick(d));
         }
 
-        static void Drag(GameObject go, Vector2 to)
+        /// <summary>Drags go's finger to the screen point "to". Aiming at an object (aim), the player
+        /// steers what they hold, not the finger: once the held object follows the finger at an
+        /// offset (Item and HelpItem lift a piece 200 px above it), the finger stops that much short,
+        /// so the object ends on the target's screen point.</summary>
+        static void Drag(GameObject go, Vector2 to, bool aim)
         {
             Vector2 from = ScreenPoint(go);
             PointerEventData e = Down(go, from);
@@ -136,7 +145,8 @@ namespace Player
             const int steps = 10;
             for (int i = 1; i <= steps; i++)
             {
-                Vector2 p = Vector2.Lerp(from, to, i / (float)steps);
+                Vector2 lead = aim && ScreenPoint(go) != from ? ScreenPoint(go) - e.position : Vector2.zero;
+                Vector2 p = Vector2.Lerp(e.position, to - lead, 1f / (steps - i + 1));
                 e.delta = p - e.position;
                 e.position = p;
                 Input.mousePosition = p;

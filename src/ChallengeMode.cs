@@ -1,7 +1,6 @@
 using System.Collections;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -59,16 +58,16 @@ public class ChallengeMode : MonoBehaviour
             return;
         }
 
+        // The level just picked, for GameOverManager's stars and next level.
+        DontDestroy.Instance.DuQuGuanQia读取关卡();
         int digit = GamePref.sInstance.CurrentMode当前模式;
         int kind = 关卡种类[digit];
-        // Targets grow by planet: levels 1-80, 81-160 and 161-240.
-        int planet = (GamePref.sInstance.GQ当前关卡关数 - 1) / 80;
 
         DontDestroy.Instance.CurrentGQMBS当前关卡模式 = kind;
-        DontDestroy.Instance.MuBiaoM目标M = kind == 1 ? 1 + planet / 2 : 0;
-        DontDestroy.Instance.MuBiaoBomb目标炸弹数 = kind == 2 ? 3 + planet : 0;
-        DontDestroy.Instance.MuBiaoScore目标分 = kind == 3 ? 100 + 50 * planet : 0;
-        DontDestroy.Instance.MuBiaowupin目标物品数 = kind == 4 ? 3 + planet : 0;
+        DontDestroy.Instance.MuBiaoM目标M = kind == 1 ? 1 : 0;
+        DontDestroy.Instance.MuBiaoBomb目标炸弹数 = kind == 2 ? 3 : 0;
+        DontDestroy.Instance.MuBiaoScore目标分 = kind == 3 ? 100 : 0;
+        DontDestroy.Instance.MuBiaowupin目标物品数 = kind == 4 ? 3 : 0;
         // Pumpkins on the plain board (4), airships among obstacles (9).
         DontDestroy.Instance.CurrentWP当前物品类型 = digit == 9 ? 2 : 1;
         DontDestroy.Instance.CurrentM当前M = 0;
@@ -134,9 +133,9 @@ public class ChallengeMode : MonoBehaviour
     }
 
     /// <summary>
-    /// Counts the timer down while Game is the top scene, the game is not over and the time is not
-    /// paused; the siren sounds for the last seconds. At 0 the level is lost (failure kind 2).
-    /// DontDestroy restarts it after +15 s, so it can outlive the scene and stops with it.
+    /// Counts the timer down while the game is not over and the time is not paused (scenes pushed
+    /// over Game pause it); the siren sounds for the last seconds. At 0 the level is lost (failure
+    /// kind 2). DontDestroy restarts it after +15 s, so it can outlive the scene and stops with it.
     /// </summary>
     public IEnumerator Time()
     {
@@ -147,8 +146,7 @@ public class ChallengeMode : MonoBehaviour
             {
                 yield break;
             }
-            if (GamePref.sInstance.TimePause时间暂停 == 0 && !DontDestroy.Instance.IsFaliure &&
-                SceneManager.GetSceneAt(SceneManager.sceneCount - 1).name == "Game")
+            if (GamePref.sInstance.TimePause时间暂停 == 0 && !DontDestroy.Instance.IsFaliure)
             {
                 timer -= UnityEngine.Time.deltaTime;
                 if (timer <= 警示秒数 && siren == null)
@@ -159,7 +157,6 @@ public class ChallengeMode : MonoBehaviour
             // Also written while paused: each placement sets this label to the (unused) block count.
             timeText.text = Mathf.CeilToInt(Mathf.Max(timer, 0)).ToString();
         }
-        timer = 0;
         DontDestroy.Instance.GameOverZ游戏失败种类 = 2;
         Lose失败();
     }
@@ -266,13 +263,13 @@ public class ChallengeMode : MonoBehaviour
         }
         DontDestroy.Instance.is失败 = false;
         DontDestroy.Instance.gg过关 = xing;
-        DontDestroy.Instance.CurrentScore当前分数 = GameManager.Instance.Score分数;
         GamePool.Music成功提示();
         DontDestroy.Instance.GameOver游戏过关();
     }
 
     /// <summary>
-    /// The caller has set GameOverZ游戏失败种类. The lose page shows the current counts.
+    /// The caller has set GameOverZ游戏失败种类. The lose page shows the current counts, which the
+    /// checks above and GameManager keep up to date.
     /// </summary>
     void Lose失败()
     {
@@ -283,10 +280,6 @@ public class ChallengeMode : MonoBehaviour
         DontDestroy.Instance.IsFaliure = true;
         ChallengStopSiren();
         DontDestroy.Instance.is失败 = true;
-        DontDestroy.Instance.CurrentScore当前分数 = GameManager.Instance.Score分数;
-        DontDestroy.Instance.CurrentM当前M = GameManager.Instance.scoreM;
-        DontDestroy.Instance.CurrentBomb当前炸弹数 = GameManager.Instance.scoreBomb;
-        DontDestroy.Instance.CurrentW当前物品 = GameManager.Instance.scoreWupin;
         GamePool.Music游戏失败();
         DontDestroy.Instance.GameOver游戏过关();
     }

@@ -178,6 +178,16 @@ public class DontDestroy : MonoBehaviour
         // The object survives scene loads. The Instance lookup by name assumes only one object
         // called "DontDestroy" exists.
         DontDestroyOnLoad(gameObject);      //切换场景的时候，不会消除掉
+        DuQuGuanQia读取关卡();
+    }
+
+    /// <summary>
+    /// Reads the level in play, its planet's open level and the level string, which GameOverManager
+    /// uses. ChallengeMode reads them again when a level starts, since the player picks levels
+    /// after this object's Start.
+    /// </summary>
+    public void DuQuGuanQia读取关卡()
+    {
         // The level to open comes from per-planet fields. A planet number other than 1 or 2 falls
         // through to the third set, separately for each board shape.
         if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0)

@@ -2403,13 +2403,13 @@ public class GameManager : MonoBehaviour {
                         CreateItem.Instance.ItemArray形状3 = itemArray形状撤销前3;
                         break;
                 }
-                // Classic mode has already dealt a fresh piece into this slot. It is found by the
-                // name slot, count, index and destroyed.
+                // Classic mode has already dealt a fresh piece into this slot. It may differ in size
+                // from the returned one, so every tray piece but the itemNumber just rebuilt (the
+                // last children) is destroyed.
                 if (SlotPanel.Instance.isClassic) {
-                    for (int i = 0; i < itemNumber; i++) {
-                        Destroy(
-                            GameObject.Find(string.Format("{0}{1}{2}", currentNumber, itemNumber, i + 1))
-                                .gameObject);
+                    Transform tray = GameObject.Find("ItemPanel").transform;
+                    for (int i = 0; i < tray.childCount - itemNumber; i++) {
+                        Destroy(tray.GetChild(i).gameObject);
                     }
 
                 }

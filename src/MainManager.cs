@@ -74,7 +74,7 @@ public class MainManager : MonoBehaviour
     }
 
     /// <summary>
-    /// 金币: opens the shop on its coin page, so the flag a game visit left set is cleared.
+    /// 金币: the shop is pushed over this scene and pops itself when closed.
     /// </summary>
     public void CoinBtn金币()
     {
@@ -83,7 +83,6 @@ public class MainManager : MonoBehaviour
             return;
         }
         GamePool.Music其它按钮();
-        DontDestroy.Instance.isgamecomeinshop = false;
         RENLAVO.DDLoadLevel.PushScene("Shop");
     }
 }

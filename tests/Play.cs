@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -33,12 +34,25 @@ public abstract class Play : IDisposable
             {
                 if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
             }
-            t.TypeInitializer?.Invoke(null, null);
+            if (t.TypeInitializer != null) RunInitializer(t.TypeInitializer);
         }
+    }
+
+    /// <summary>Runs a static constructor again (reflection's Invoke does nothing once it has run).</summary>
+    static void RunInitializer(ConstructorInfo cctor)
+    {
+        var dm = new DynamicMethod("cctor", null, Type.EmptyTypes, cctor.DeclaringType.Module, true);
+        ILGenerator il = dm.GetILGenerator();
+        il.Emit(OpCodes.Call, cctor);
+        il.Emit(OpCodes.Ret);
+        dm.Invoke(null, null);
     }
 
     /// <summary>Starts in scene Main (or another), after any prefs the test sets up.</summary>
     protected void Start(string scene = "Main") { Session.Start(scene); }
+
+    /// <summary>Quits and launches the game again on the same save folder.</summary>
+    protected void Relaunch(string scene = "Main") { FreshStatics(typeof(GameManager).Assembly); Session.Start(scene); }
 
     protected void Run(params string[] commands)
     {

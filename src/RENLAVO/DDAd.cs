@@ -34,7 +34,6 @@ namespace RENLAVO
         {
             PlayerPrefs.SetInt(CONST_NO_AD_KEY, 1);
             PlayerPrefs.Save();
-            BannerAdDestroy();
         }
 
         /// <summary>

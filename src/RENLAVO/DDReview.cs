@@ -9,8 +9,6 @@ namespace RENLAVO
         /// </summary>
         public static void myReviewByEmailOrStore()
         {
-            // Opening the store sends the app to the background; no self ad on the way back.
-            DDAd.sInstance.SkipNextBGSelfAd();
             Application.OpenURL(DDGlobalData.APPSTORE_URL);
         }
     }

@@ -10,6 +10,17 @@ public class AppLovin
     static bool sInterLoaded;
     static bool sRewardLoaded;
 
+    // A new launch (EngineHost.Reset) starts with no listener and nothing loaded.
+    static AppLovin()
+    {
+        EngineHost.Resetting += () =>
+        {
+            sListenerName = null;
+            sInterLoaded = false;
+            sRewardLoaded = false;
+        };
+    }
+
     public static void SetUnityAdListener(string gameObjectName)
     {
         sListenerName = gameObjectName;

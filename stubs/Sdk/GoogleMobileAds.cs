@@ -126,7 +126,13 @@ namespace GoogleMobileAds.Api
 
     public class RewardBasedVideoAd
     {
-        public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+        public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd();
+
+        // A new launch (EngineHost.Reset) gets a new instance, with no listeners.
+        static RewardBasedVideoAd()
+        {
+            EngineHost.Resetting += () => Instance = new RewardBasedVideoAd();
+        }
 
         string mAdUnitId;
         bool mLoaded;

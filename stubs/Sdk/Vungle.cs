@@ -20,6 +20,19 @@ public class Vungle
     public static event Action<string, bool> adPlayableEvent;
     public static event Action<string, AdFinishedEventArgs> onAdFinishedEvent;
 
+    // A new launch (EngineHost.Reset) starts with no listeners and nothing loaded.
+    static Vungle()
+    {
+        EngineHost.Resetting += () =>
+        {
+            sLoaded.Clear();
+            onInitializeEvent = null;
+            onLogEvent = null;
+            adPlayableEvent = null;
+            onAdFinishedEvent = null;
+        };
+    }
+
     public static void init(string appId, string[] placements)
     {
         if (onInitializeEvent != null)

@@ -111,7 +111,7 @@ namespace UnityEngine
         {
             if (sCache.TryGetValue((path, type), out Object o) && o) return o;
             string n = path.Substring(path.LastIndexOf('/') + 1);
-            if (type == typeof(GameObject) || type == typeof(Object)) o = new GameObject(n, default(SceneManagement.Scene)) { mPlaceholder = true };
+            if (type == typeof(GameObject) || type == typeof(Object)) o = new GameObject(n, default(SceneManagement.Scene)) { mPlaceholder = true, mPrefab = true };
             else if (typeof(Component).IsAssignableFrom(type)) o = new GameObject(n, default(SceneManagement.Scene)) { mPlaceholder = true }.GetComponent(type);
             else { o = (Object)Activator.CreateInstance(type, true); o.name = n; }
             sCache[(path, type)] = o;

@@ -544,7 +544,7 @@ namespace UnityEngine
 
         internal static Transform MakePlaceholderChild(Transform parent, string name)
         {
-            var go = new GameObject(name, default(Scene)) { mPlaceholder = true };
+            var go = new GameObject(name, default(Scene)) { mPlaceholder = true, mPrefab = parent.gameObject.mPrefab };
             go.transform.mParent = parent;
             parent.mChildren.Add(go.transform);
             SetSceneRecursive(go, parent.gameObject.mScene);
@@ -629,7 +629,7 @@ namespace UnityEngine
         {
             var go = new GameObject(src.name, default(Scene))
             {
-                mPlaceholder = src.mPlaceholder, mActiveSelf = src.mActiveSelf, layer = src.layer, tag = src.tag
+                mPlaceholder = src.mPlaceholder, mPrefab = src.mPrefab, mActiveSelf = src.mActiveSelf, layer = src.layer, tag = src.tag
             };
             map[src] = go;
             map[src.transform] = go.transform;

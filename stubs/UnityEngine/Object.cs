@@ -100,6 +100,7 @@ namespace UnityEngine
         internal bool mActiveSelf = true;
         internal Scene mScene;          // default(Scene): an asset (prefab), not in any scene
         internal bool mPlaceholder;     // a blank stand-in for a scene or prefab object
+        internal bool mPrefab;          // part of a blank prefab or of a clone of one: its project scripts are the ones given it
         Transform mTransform;
 
         public GameObject() : this("New Game Object") { }
@@ -159,8 +160,10 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             foreach (Component c in mComponents) if (type.IsInstanceOfType(c)) return c;
-            // A placeholder hands out any component asked of it, adding it on first request.
-            if (mPlaceholder && !mDestroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            // A placeholder hands out any component asked of it, adding it on first request; a
+            // prefab's project scripts are those the scene table gives it (a piece is no bomb).
+            if (mPlaceholder && !mDestroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract
+                && !(mPrefab && type.Assembly != typeof(GameObject).Assembly))
             {
                 return AddComponent(type);
             }
