@@ -655,6 +655,9 @@ public class GameManager : MonoBehaviour {
             failCount = 3;
         }
         if (failNum >= failCount) {
+            // Cleared first: after removing five pieces SuiJi随机减少五个块 checks again, and a
+            // count left from this check would fail that one whatever the board holds.
+            failNum = 0;
             if (!zidong) {
                 GameOver游戏失败();
             }

@@ -23,4 +23,12 @@ public class Help1Manager : MonoBehaviour
         }
         pageView.UpdatePageViewLayout修改了属性后更新外观();
     }
+
+    /// <summary>
+    /// The prop buttons hold the timer before pushing this scene; closing it lets the timer run.
+    /// </summary>
+    void OnDestroy()
+    {
+        GamePref.sInstance.TimePause时间暂停 = 0;
+    }
 }

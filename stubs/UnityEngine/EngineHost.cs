@@ -18,7 +18,8 @@ namespace UnityEngine
         public static Dictionary<string, List<(string path, Type script)>> Scenes =
             new Dictionary<string, List<(string path, Type script)>>(StringComparer.OrdinalIgnoreCase);
 
-        /// <summary>Raised once a frame after Update and coroutines, before LateUpdate (tweens).</summary>
+        /// <summary>Raised once a frame after Update, before coroutines resume (tweens: DOTween updates
+        /// in the Update phase, so a coroutine that waits out a tween reads its end value).</summary>
         public static event Action Tick;
 
         /// <summary>Raised by Reset, so stand-ins drop their own state (tweens, ads).</summary>
@@ -86,6 +87,7 @@ namespace UnityEngine
             {
                 if (b.mStarted && Object.Alive(b) && b.isActiveAndEnabled) CallMessage(b, "Update", null);
             }
+            Guard(() => Tick?.Invoke());
             foreach (Coroutine c in sCoroutines.ToArray())
             {
                 if (!c.done) c.Step();
@@ -99,7 +101,6 @@ namespace UnityEngine
                 CallMessage(ic.owner, ic.method, null);
             }
             sInvokes.RemoveAll(i => i.cancelled);
-            Guard(() => Tick?.Invoke());
             foreach (MonoBehaviour b in sBehaviours.ToArray())
             {
                 if (b.mStarted && Object.Alive(b) && b.isActiveAndEnabled) CallMessage(b, "LateUpdate", null);
