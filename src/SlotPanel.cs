@@ -221,15 +221,22 @@ public class SlotPanel : MonoBehaviour
                 default: dd.helptgt = dd.MuBiaoScore目标分.ToString(); break;
             }
 
-            // One guide per visit, obstacles first. The bomb guide is the bomb mode's tutorial;
-            // obstacles and items keep their own flag per board shape. Help pops back through
-            // TargetHelp指引调用目标分, which shows the target.
+            // One guide per visit, obstacles first. The obstacle and bomb guides are the blocks and
+            // bomb modes' tutorials; items keep their own flag per board shape. Help pops back
+            // through TargetHelp指引调用目标分, which shows the target.
             int 边数 = GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0 ? 4 : 6;
             int zhiyin = 0;
-            if (isZhangAi && PlayerPrefs.GetInt("ZhangAiMode" + 边数 + "指引", 0) == 0)
+            if (isZhangAi && (边数 == 4 ? GamePref.sInstance.BlockMode4指引 : GamePref.sInstance.BlockMode6指引) == 0)
             {
                 zhiyin = 1;
-                PlayerPrefs.SetInt("ZhangAiMode" + 边数 + "指引", 1);
+                if (边数 == 4)
+                {
+                    GamePref.sInstance.BlockMode4指引 = 1;
+                }
+                else
+                {
+                    GamePref.sInstance.BlockMode6指引 = 1;
+                }
             }
             else if (isWuPin && PlayerPrefs.GetInt("WuPinMode" + 边数 + "指引", 0) == 0)
             {

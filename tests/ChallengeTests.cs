@@ -34,7 +34,7 @@ public class ChallengeTests : Play
         if (!guides)
         {
             gp.BombMode4指引 = 1;
-            PlayerPrefs.SetInt("ZhangAiMode4指引", 1);
+            gp.BlockMode4指引 = 1;
             PlayerPrefs.SetInt("WuPinMode4指引", 1);
         }
         Start();
