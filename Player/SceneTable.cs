@@ -58,10 +58,10 @@ public static class SceneTable
             ("/Canvas/HelpBG", typeof(HelpAnimation)),      // holds references only
             ("/Canvas/HelpBG/LetsPlay", typeof(LetsPlayAnimation)), // LetsPlayAnimation.Instance finds "LetsPlay"
             ("/Canvas/HelpBG/rotateImg", null),             // no script: HelpItem.Start finds it by name
-            // The square layouts, child 0 of HelpManager's panels (child 1, the hexagonal ones, is
-            // not laid out). The piece the player drags (HelpItem) is "item1", a pair "item1" and
+            // The square layouts, child 0 of HelpManager's panels, and after them the hexagonal ones,
+            // child 1. The piece the player drags (HelpItem) is "item1", a pair "item1" and
             // "item2", dropped on "slotitem1"/"slotitem2"; HelpItem and HelpManager find them by
-            // those names. A single piece, then the pair, then the bomb demo's piece (names "4" ours).
+            // those names. A single piece, then the pair, then the bomb demo's piece (names "4"/"6" ours).
             ("/Canvas/HelpBG/putongGO/4/item1", typeof(HelpItem)),
             ("/Canvas/HelpBG/putongGO/4/slotitem1", null),
             ("/Canvas/HelpBG/rotaGO/4/item1", typeof(HelpItem)),
@@ -74,6 +74,18 @@ public static class SceneTable
             ("/Canvas/HelpBG/itemTuozhuai", typeof(HelpItem)),
             ("/Canvas/HelpBG/itemTuozhuai8", typeof(HelpItem)),
             ("/Canvas/HelpBG/ZhangAiGO/4/slotitem2", null),
+            // The hexagonal layouts, the same pieces and slots; the obstacle guide's are itemTuozhuai1/18.
+            ("/Canvas/HelpBG/putongGO/6/item1", typeof(HelpItem)),
+            ("/Canvas/HelpBG/putongGO/6/slotitem1", null),
+            ("/Canvas/HelpBG/rotaGO/6/item1", typeof(HelpItem)),
+            ("/Canvas/HelpBG/rotaGO/6/item2", typeof(HelpItem)),
+            ("/Canvas/HelpBG/rotaGO/6/slotitem1", null),
+            ("/Canvas/HelpBG/rotaGO/6/slotitem2", null),
+            ("/Canvas/HelpBG/BombGO/6/item1", typeof(HelpItem)),
+            ("/Canvas/HelpBG/BombGO/6/slotitem1", null),
+            ("/Canvas/HelpBG/itemTuozhuai1", typeof(HelpItem)),
+            ("/Canvas/HelpBG/itemTuozhuai18", typeof(HelpItem)),
+            ("/Canvas/HelpBG/ZhangAiGO/6/slotitem2", null),
             ("/Canvas/HelpBG/WuPinGO/nanguaL", typeof(WuPinAnimation)), // bobbing items of the item guide (HelpManager.nanguaL/R)
             ("/Canvas/HelpBG/WuPinGO/nanguaR", typeof(WuPinAnimation)),
         };
@@ -195,17 +207,25 @@ public static class SceneTable
             {
                 if (t.name == "item1" || t.name == "item2") t.name += "棋盘";
             }
-            foreach (string hidden in new[] { "putongGO/4", "rotaGO", "rotaGO/4", "BombGO", "BombGO/4", "ZhangAiGO/4", "itemTuozhuai8" })
+            foreach (string hidden in new[] { "putongGO/4", "rotaGO", "rotaGO/4", "BombGO", "BombGO/4", "ZhangAiGO/4", "itemTuozhuai8",
+                "putongGO/6", "rotaGO/6", "BombGO/6", "ZhangAiGO/6", "itemTuozhuai18" })
             {
                 bg.Find(hidden).gameObject.SetActive(false);
             }
-            foreach (string slot in new[] { "putongGO/4/slotitem1", "rotaGO/4/slotitem1", "BombGO/4/slotitem1", "ZhangAiGO/4/slotitem2" })
+            foreach (string slot in new[] { "putongGO/4/slotitem1", "rotaGO/4/slotitem1", "BombGO/4/slotitem1", "ZhangAiGO/4/slotitem2",
+                "putongGO/6/slotitem1", "BombGO/6/slotitem1", "ZhangAiGO/6/slotitem2" })
             {
                 bg.Find(slot).localPosition = new Vector3(0, 200, 0);
             }
             bg.Find("rotaGO/4/slotitem2").localPosition = new Vector3(0, 100, 0);
             bg.Find("rotaGO/4/item1").localPosition = new Vector3(-56, 0, 0);
             bg.Find("rotaGO/4/item2").localPosition = new Vector3(56, 0, 0);
+            // The hexagonal pair sits on a diagonal (HelpItem.Start sets its heights), one tap turns
+            // it level, and its slots sit level, half a piece either side of the middle.
+            bg.Find("rotaGO/6/slotitem1").localPosition = new Vector3(51, 200, 0);
+            bg.Find("rotaGO/6/slotitem2").localPosition = new Vector3(-51, 200, 0);
+            bg.Find("rotaGO/6/item1").localPosition = new Vector3(25, 0, 0);
+            bg.Find("rotaGO/6/item2").localPosition = new Vector3(-25, 0, 0);
         };
         // The self-ad prefab that SelfAdTemplateAI.Show instantiates carries its script.
         Resources.Load<GameObject>("SelfAdTemplate").AddComponent<SelfAdTemplateAI>();

@@ -262,12 +262,14 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    /// <summary>Main (signed in today), then the mode menu.</summary>
-    void Menu()
+    /// <summary>Main (signed in today), the board switched to hex if asked, then the mode menu.</summary>
+    void Menu(bool hex = false)
     {
         Start();
         P.SignInCloseDay签到关闭日 = System.DateTime.Now.ToShortDateString();
-        Run("load Main", "wait 0.5", "press MainManager.PlayBtn开始游戏", "wait 1");
+        Run("load Main", "wait 0.5");
+        if (hex) Run("press MainManager.BoardBtn切换棋盘");
+        Run("press MainManager.PlayBtn开始游戏", "wait 1");
     }
 
     // J14: the first blocks game opens the tutorial; the guided piece dropped on its slot merges,
@@ -310,6 +312,26 @@ public class PropTests : Play
         Assert.Equal("Game", Scenes());
         Assert.Equal(0, P.ZhiYinMode指引模式);
         Assert.NotNull(GameObject.Find("Target目标分(Clone)"));
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    // J14 on the hexagonal board: the first hex classic game plays the hex layouts (child 1): the
+    // drop and merge, a tap turning the diagonal pair level, its drop setting the hex flag.
+    [Fact]
+    public void HexTutorialRunsDropMergeAndRotateThenSkipLoadsGame()
+    {
+        Menu(hex: true);
+        Run("press GameFenleiManager.ClassicBtn", "wait 1");
+        Assert.Equal("Help", Scenes());
+        Run("drag /Canvas/HelpBG/putongGO/6/item1 /Canvas/HelpBG/putongGO/6/slotitem1", "wait 3");
+        Assert.True(HelpManager.Instance.rotaGO.activeSelf);
+        Run("tap /Canvas/HelpBG/rotaGO/6/item1", "wait 1");
+        Run("drag /Canvas/HelpBG/rotaGO/6/item1 /Canvas/HelpBG/rotaGO/6/slotitem1", "wait 3");
+        Assert.Equal(new[] { 1, 0 }, new[] { P.ClassicMode6指引, P.ClassicMode4指引 });
+        Assert.False(HelpManager.Instance.rotaGO.activeSelf);
+        Run("press HelpManager.Skip跳过", "wait 1");
+        Assert.Equal("Game", Scenes());
+        Assert.Equal(new[] { 5, 1 }, new[] { P.GameMode游戏模式, P.IsLOrS判断当前是六边形还是四边形 });
         Assert.Empty(EngineHost.Errors);
     }
 }
