@@ -74,7 +74,11 @@ public static class SceneTable
             ("/Canvas/HelpBG/itemTuozhuai", typeof(HelpItem)),
             ("/Canvas/HelpBG/itemTuozhuai8", typeof(HelpItem)),
             ("/Canvas/HelpBG/ZhangAiGO/4/slotitem2", null),
-            // The hexagonal layouts, the same pieces and slots; the obstacle guide's are itemTuozhuai1/18.
+            // The item guide's piece (HelpManager's field), dropped on "slotitem2" in WuPinGO's layout.
+            ("/Canvas/HelpBG/itemWuPinTuoZhuai", typeof(HelpItem)),
+            ("/Canvas/HelpBG/WuPinGO/4/slotitem2", null),
+            // The hexagonal layouts, the same pieces and slots; the obstacle guide's are itemTuozhuai1/18,
+            // the item guide's itemWuPinTuoZhuai1.
             ("/Canvas/HelpBG/putongGO/6/item1", typeof(HelpItem)),
             ("/Canvas/HelpBG/putongGO/6/slotitem1", null),
             ("/Canvas/HelpBG/rotaGO/6/item1", typeof(HelpItem)),
@@ -86,6 +90,8 @@ public static class SceneTable
             ("/Canvas/HelpBG/itemTuozhuai1", typeof(HelpItem)),
             ("/Canvas/HelpBG/itemTuozhuai18", typeof(HelpItem)),
             ("/Canvas/HelpBG/ZhangAiGO/6/slotitem2", null),
+            ("/Canvas/HelpBG/itemWuPinTuoZhuai1", typeof(HelpItem)),
+            ("/Canvas/HelpBG/WuPinGO/6/slotitem2", null),
             ("/Canvas/HelpBG/WuPinGO/nanguaL", typeof(WuPinAnimation)), // bobbing items of the item guide (HelpManager.nanguaL/R)
             ("/Canvas/HelpBG/WuPinGO/nanguaR", typeof(WuPinAnimation)),
         };
@@ -198,7 +204,8 @@ public static class SceneTable
         // What the tutorial scene holds and the table cannot say: the panels HelpManager turns on
         // start hidden, the board pieces its fields name are not called "item1"/"item2" (HelpItem
         // finds its partner by those names), and the pieces and their drop slots sit apart, a pair
-        // level across the middle (positions ours, canvas units).
+        // level across the middle; the item guide's finger goes to its slot (WuPinPos) (positions
+        // ours, canvas units).
         UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
         {
             if (scene.name != "Help") return;
@@ -208,12 +215,13 @@ public static class SceneTable
                 if (t.name == "item1" || t.name == "item2") t.name += "棋盘";
             }
             foreach (string hidden in new[] { "putongGO/4", "rotaGO", "rotaGO/4", "BombGO", "BombGO/4", "ZhangAiGO/4", "itemTuozhuai8",
-                "putongGO/6", "rotaGO/6", "BombGO/6", "ZhangAiGO/6", "itemTuozhuai18" })
+                "putongGO/6", "rotaGO/6", "BombGO/6", "ZhangAiGO/6", "itemTuozhuai18", "WuPinGO/4", "WuPinGO/6" })
             {
                 bg.Find(hidden).gameObject.SetActive(false);
             }
             foreach (string slot in new[] { "putongGO/4/slotitem1", "rotaGO/4/slotitem1", "BombGO/4/slotitem1", "ZhangAiGO/4/slotitem2",
-                "putongGO/6/slotitem1", "BombGO/6/slotitem1", "ZhangAiGO/6/slotitem2" })
+                "putongGO/6/slotitem1", "BombGO/6/slotitem1", "ZhangAiGO/6/slotitem2",
+                "WuPinGO/4/slotitem2", "WuPinGO/6/slotitem2", "WuPinPos", "WuPinPos1" })
             {
                 bg.Find(slot).localPosition = new Vector3(0, 200, 0);
             }

@@ -217,15 +217,27 @@ public class ChallengeTests : Play
     }
 
     // J14 from a challenge: the first level with items pushes the item guide over the board and
-    // holds the timer; skipping it pops back to the board, which then shows the level's target.
-    [Fact]
-    public void ChallengeGuidePopsBackToTheLevelTarget()
+    // holds the timer; skipping it, or dragging its piece where the finger shows (the covers open
+    // on the items), pops back to the board, which then shows the level's target.
+    [Theory]
+    [InlineData(false, "")] [InlineData(true, "")] [InlineData(true, "1")]
+    public void ChallengeGuidePopsBackToTheLevelTarget(bool drag, string hex)
     {
+        GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 = hex.Length;
         Level(1, "0", guides: true);
         Assert.Equal("Game Help", Scenes());
         Assert.Equal(2, GamePref.sInstance.ZhiYinMode指引模式);
         Assert.Equal(1, GamePref.sInstance.TimePause时间暂停);
-        Run("press HelpManager.Skip跳过", "wait 1");
+        if (drag)
+        {
+            HelpManager help = HelpManager.Instance;
+            Run("drag /Canvas/HelpBG/itemWuPinTuoZhuai" + hex + " /Canvas/HelpBG/WuPinPos" + hex, "wait 1");
+            Assert.Equal("slotitem2", help.itemWuPinTuoZhuai.transform.parent.name);
+            Assert.True(help.itemSlotLeft == null && help.itemSlotRight == null);
+            Assert.Equal(Vector3.one * 2, help.nanguaL.transform.localScale);
+            Run("wait 3");
+        }
+        else Run("press HelpManager.Skip跳过", "wait 1");
         Assert.Equal("Game", Scenes());
         Transform banner = Find("/Canvas/BG/Target目标分(Clone)").transform;
         Assert.Equal("3", banner.GetChild(0).GetComponent<Text>().text);
@@ -233,7 +245,7 @@ public class ChallengeTests : Play
         Run("wait 2");
         Assert.Equal(0, GamePref.sInstance.TimePause时间暂停);
         Assert.Equal(0, GamePref.sInstance.ZhiYinMode指引模式);
-        Assert.Equal(1, PlayerPrefs.GetInt("WuPinMode4指引"));
+        Assert.Equal(1, PlayerPrefs.GetInt("WuPinMode" + (hex.Length == 0 ? 4 : 6) + "指引"));
         Assert.Empty(EngineHost.Errors);
     }
 
