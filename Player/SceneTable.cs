@@ -92,7 +92,7 @@ public static class SceneTable
             ("/Canvas/HelpBG/ZhangAiGO/6/slotitem2", null),
             ("/Canvas/HelpBG/itemWuPinTuoZhuai1", typeof(HelpItem)),
             ("/Canvas/HelpBG/WuPinGO/6/slotitem2", null),
-            ("/Canvas/HelpBG/WuPinGO/nanguaL", typeof(WuPinAnimation)), // bobbing items of the item guide (HelpManager.nanguaL/R)
+            ("/Canvas/HelpBG/WuPinGO/nanguaL", typeof(WuPinAnimation)), // bobbing items of the item guide's panel (names ours)
             ("/Canvas/HelpBG/WuPinGO/nanguaR", typeof(WuPinAnimation)),
         };
 

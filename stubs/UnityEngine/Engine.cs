@@ -18,9 +18,6 @@ namespace UnityEngine.SceneManagement
         internal Scene(int handle) { this.handle = handle; }
         EngineHost.SceneData Data { get { return EngineHost.Data(this); } }
         public string name { get { return Data?.name; } }
-        public bool isLoaded { get { return Data != null && Data.loaded && !Data.unloading; } }
-        public int buildIndex { get { return -1; } }
-        public int rootCount { get { return Data?.roots.Count ?? 0; } }
         public bool IsValid() { return handle != 0; }
         public GameObject[] GetRootGameObjects() { return Data?.roots.ToArray() ?? new GameObject[0]; }
         public static bool operator ==(Scene a, Scene b) { return a.handle == b.handle; }
@@ -42,28 +39,16 @@ namespace UnityEngine.SceneManagement
         public static int sceneCount { get { return EngineHost.sScenes.Count; } }
         public static Scene GetSceneAt(int index) { return EngineHost.sScenes[index].scene; }
         public static Scene GetActiveScene() { return EngineHost.ActiveScene; }
-        public static bool SetActiveScene(Scene scene) { if (!scene.isLoaded) return false; EngineHost.ActiveScene = scene; return true; }
         public static void MoveGameObjectToScene(GameObject go, Scene scene) { EngineHost.MoveToScene(go, scene); }
-        public static Scene GetSceneByName(string name)
-        {
-            var d = EngineHost.sScenes.LastOrDefault(s => string.Equals(s.name, name, StringComparison.OrdinalIgnoreCase));
-            return d != null ? d.scene : default(Scene);
-        }
 
         /// <summary>Loads at the end of this frame, as the engine does in the next one.</summary>
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
         public static void LoadScene(string sceneName, LoadSceneMode mode) { EngineHost.QueueLoad(sceneName, mode); }
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
-        {
-            Scene s = EngineHost.QueueLoad(sceneName, mode);
-            return new AsyncOperation { mDone = () => s.isLoaded };
-        }
         public static AsyncOperation UnloadSceneAsync(Scene scene)
         {
             EngineHost.QueueUnload(scene);
             return new AsyncOperation { mDone = () => EngineHost.Data(scene) == null || !EngineHost.sScenes.Contains(EngineHost.Data(scene)) };
         }
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
     }
 }
 
@@ -78,7 +63,6 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static float smoothDeltaTime { get { return deltaTime; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float timeSinceLevelLoad { get { return time; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
 
@@ -117,7 +101,6 @@ namespace UnityEngine
             sCache[(path, type)] = o;
             return o;
         }
-        public static void UnloadUnusedAssets() { }
     }
 
     public static class PlayerPrefs
@@ -194,15 +177,11 @@ namespace UnityEngine
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) sDirty = true; }
-        public static void DeleteAll() { Values.Clear(); sDirty = true; }
         /// <summary>Every key and value, for the start program's prefs command.</summary>
         public static IEnumerable<KeyValuePair<string, object>> All { get { return Values.OrderBy(kv => kv.Key, StringComparer.Ordinal); } }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum SystemLanguage { English = 10 }
 
     public static class Application
     {
@@ -215,35 +194,21 @@ namespace UnityEngine
                 return string.IsNullOrEmpty(d) ? Path.Combine(Path.GetTempPath(), "ddgame-data") : d;
             }
         }
-        public static string temporaryCachePath { get { return Path.Combine(persistentDataPath, "cache"); } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static string version { get { return "1.0"; } }
         public static string unityVersion { get { return "stand-in"; } }
         public static string productName { get { return "Game"; } }
         public static string identifier { get { return "com.example.game"; } }
-        public static string bundleIdentifier { get { return identifier; } }
         public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static int targetFrameRate { get; set; } = 60;
-        public static bool runInBackground { get; set; }
         /// <summary>Every URL opened, in order (printed as well).</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         public static void OpenURL(string url) { OpenedUrls.Add(url); Console.WriteLine("[OpenURL] " + url); }
-        public static void Quit() { Console.WriteLine("[Quit]"); }
     }
-
-    public enum LogType { Error, Assert, Warning, Log, Exception }
 
     public static class Debug
     {
         /// <summary>Every line logged, for tests.</summary>
         public static readonly List<string> Lines = new List<string>();
-        public static bool isDebugBuild { get { return true; } }
         static void Write(string kind, object message)
         {
             string line = kind + (message == null ? "Null" : message.ToString());
@@ -252,17 +217,11 @@ namespace UnityEngine
         }
         public static void Log(object message) { Write("", message); }
         public static void Log(object message, Object context) { Write("", message); }
-        public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
         public static void LogWarning(object message) { Write("[Warning] ", message); }
         public static void LogWarning(object message, Object context) { Write("[Warning] ", message); }
         public static void LogError(object message) { Write("[Error] ", message); }
         public static void LogError(object message, Object context) { Write("[Error] ", message); }
-        public static void LogErrorFormat(string format, params object[] args) { Write("[Error] ", string.Format(format, args)); }
         public static void LogException(Exception e) { Write("[Exception] ", e); }
-        public static void Assert(bool condition) { if (!condition) Write("[Assert] ", "Assertion failed"); }
-        public static void Assert(bool condition, object message) { if (!condition) Write("[Assert] ", message); }
-        public static void DrawLine(Vector3 a, Vector3 b) { }
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
     }
 
     public struct Resolution { public int width, height, refreshRate; }
@@ -271,28 +230,13 @@ namespace UnityEngine
     {
         public static int width { get { return 720; } }
         public static int height { get { return 1280; } }
-        public static float dpi { get { return 320; } }
         public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-        public static int sleepTimeout { get; set; }
     }
-
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch { public int fingerId; public Vector2 position; public Vector2 deltaPosition; public TouchPhase phase; }
-    public enum KeyCode { None = 0, Escape = 27, Space = 32, Mouse0 = 323 }
 
     public static class Input
     {
         /// <summary>The last pointer position that the start program delivered.</summary>
         public static Vector3 mousePosition { get; set; }
-        public static int touchCount { get { return 0; } }
-        public static Touch GetTouch(int i) { return new Touch(); }
-        public static bool GetMouseButtonDown(int b) { return false; }
-        public static bool GetMouseButtonUp(int b) { return false; }
-        public static bool GetMouseButton(int b) { return false; }
-        public static bool GetKeyDown(KeyCode k) { return false; }
-        public static bool GetKeyUp(KeyCode k) { return false; }
-        public static bool GetKey(KeyCode k) { return false; }
-        public static bool multiTouchEnabled { get; set; }
     }
 
     /// <summary>Screen point (pixels) = world point * 100 + the screen's centre.</summary>
@@ -307,36 +251,15 @@ namespace UnityEngine
                 return sMain;
             }
         }
-        public float orthographicSize { get; set; } = 6.4f;
-        public bool orthographic { get; set; } = true;
-        public float fieldOfView { get; set; } = 60f;
-        public Color backgroundColor { get; set; }
         public int cullingMask { get; set; } = -1;
         public float depth { get; set; }
         public Vector3 ScreenToWorldPoint(Vector3 p) { return new Vector3((p.x - Screen.width / 2f) / 100f, (p.y - Screen.height / 2f) / 100f, p.z); }
         public Vector3 WorldToScreenPoint(Vector3 p) { return new Vector3(p.x * 100f + Screen.width / 2f, p.y * 100f + Screen.height / 2f, p.z); }
-        public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
-        public Vector3 ViewportToWorldPoint(Vector3 p) { return ScreenToWorldPoint(new Vector3(p.x * Screen.width, p.y * Screen.height, p.z)); }
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
     public class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; } = RenderMode.ScreenSpaceCamera;
         public Camera worldCamera { get; set; }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; }
-        public float planeDistance { get; set; } = 100;
-        public bool overrideSorting { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-    }
-
-    public class CanvasGroup : Behaviour
-    {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     public static class LayerMask
@@ -359,10 +282,9 @@ namespace UnityEngine
             for (int i = 0; i < 32; i++) if (LayerToName(i) == name && name.Length > 0) return i;
             return -1;
         }
-        public static int GetMask(params string[] names) { return names.Select(NameToLayer).Where(l => l >= 0).Aggregate(0, (m, l) => m | 1 << l); }
     }
 
-    public enum DeviceType { Unknown, Handheld, Console, Desktop }
+    public enum DeviceType { Desktop }
     public static class SystemInfo
     {
         public static string deviceUniqueIdentifier { get { return "stand-in-device"; } }
@@ -383,10 +305,6 @@ namespace UnityEngine
 
     // ---------------------------------------------------------------- plain assets and components
 
-    public class Shader : Object
-    {
-        public static Shader Find(string name) { return new Shader { name = name }; }
-    }
     public class Texture : Object
     {
         public int width { get; set; }
@@ -396,7 +314,6 @@ namespace UnityEngine
     {
         public Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         public byte[] bytes { get; private set; }
         /// <summary>Keeps the bytes; a PNG's or JPEG's size is read from its header.</summary>
         public bool LoadImage(byte[] data)
@@ -422,10 +339,7 @@ namespace UnityEngine
             }
             return true;
         }
-        public void Apply() { }
-        public byte[] EncodeToPNG() { return bytes; }
     }
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
     public class Sprite : Object
     {
@@ -436,28 +350,17 @@ namespace UnityEngine
         {
             return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture != null ? texture.name : "" };
         }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot); }
     }
 
     public class Material : Object
     {
         public Material() { }
-        public Material(Material source) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
-        public Material(Shader shader) { this.shader = shader; }
-        public Color color { get; set; } = Color.white;
-        public Texture mainTexture { get; set; }
-        public Shader shader { get; set; }
-        public int renderQueue { get; set; }
-        public void SetColor(string n, Color c) { if (n == "_Color") color = c; }
-        public Color GetColor(string n) { return color; }
-        public void SetFloat(string n, float v) { }
-        public void SetTexture(string n, Texture t) { mainTexture = t; }
+        public Material(Material source) { }
     }
 
     public class Renderer : Component
     {
         Material mMaterial;
-        public bool enabled { get; set; } = true;
         public Material sharedMaterial { get; set; }
         /// <summary>Like the engine, the first read makes this renderer's own copy of the shared material.</summary>
         public Material material
@@ -469,18 +372,8 @@ namespace UnityEngine
             }
             set { mMaterial = value; sharedMaterial = value; }
         }
-        public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
-        public Material[] sharedMaterials { get { return new[] { sharedMaterial }; } set { sharedMaterial = value.Length > 0 ? value[0] : null; } }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; }
-        public bool isVisible { get { return enabled; } }
     }
     public class MeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer
-    {
-        public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-    }
 
     public class AudioClip : Object
     {
@@ -491,54 +384,23 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
-        public bool mute { get; set; }
-        public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
-        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; }
-        public void Play(ulong delay) { Play(); }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = clip != null; }
-    }
-    public class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public bool isStopped { get { return !isPlaying; } }
-        public void Play() { isPlaying = true; }
-        public void Play(bool withChildren) { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Stop(bool withChildren) { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void Clear() { }
-        public void Simulate(float t) { }
     }
 
-    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
+    public enum ForceMode { Force = 0, Acceleration = 5 }
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
-        public bool useGravity { get; set; } = true;
-        public bool isKinematic { get; set; }
         public float mass { get; set; } = 1f;
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode) { velocity += mode == ForceMode.Force || mode == ForceMode.Acceleration ? force * Time.fixedDeltaTime / mass : force / mass; }
     }
     public class Collider : Component
     {
-        public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
     }
-    public class BoxCollider : Collider { public Vector3 size { get; set; } = Vector3.one; public Vector3 center { get; set; } }
-
-    public class Font : Object { }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop: scenes (from the start program's scene table), the frame
-// (Start, Update, coroutines, Invoke, tweens, LateUpdate, destroys), object lifecycle messages
+// (Start, Update, coroutines, tweens, LateUpdate, destroys), object lifecycle messages
 // (Awake, OnEnable, OnDisable, OnDestroy) found by reflection, blank placeholders, Instantiate.
 using System;
 using System.Collections;
@@ -45,7 +45,6 @@ namespace UnityEngine
         static Scene sActive;
         static readonly List<MonoBehaviour> sBehaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> sCoroutines = new List<Coroutine>();
-        static readonly List<InvokeCall> sInvokes = new List<InvokeCall>();
         static readonly List<(Object obj, float time)> sDestroys = new List<(Object, float)>();
         static bool sBuilding;
 
@@ -56,7 +55,7 @@ namespace UnityEngine
         {
             foreach (SceneData s in sScenes.ToList()) DestroyScene(s);
             if (DontDestroyScene.IsValid()) DestroyScene(Data(DontDestroyScene));
-            sScenes.Clear(); sByHandle.Clear(); sBehaviours.Clear(); sCoroutines.Clear(); sInvokes.Clear(); sDestroys.Clear();
+            sScenes.Clear(); sByHandle.Clear(); sBehaviours.Clear(); sCoroutines.Clear(); sDestroys.Clear();
             Errors.Clear();
             Resetting?.Invoke();
             Time.Reset();
@@ -93,14 +92,6 @@ namespace UnityEngine
                 if (!c.done) c.Step();
             }
             sCoroutines.RemoveAll(c => c.done);
-            foreach (InvokeCall ic in sInvokes.ToArray())
-            {
-                if (ic.cancelled || Time.time < ic.due) continue;
-                if (!Object.Alive(ic.owner)) { ic.cancelled = true; continue; }
-                if (ic.repeat > 0) ic.due += ic.repeat; else ic.cancelled = true;
-                CallMessage(ic.owner, ic.method, null);
-            }
-            sInvokes.RemoveAll(i => i.cancelled);
             foreach (MonoBehaviour b in sBehaviours.ToArray())
             {
                 if (b.mStarted && Object.Alive(b) && b.isActiveAndEnabled) CallMessage(b, "LateUpdate", null);
@@ -197,12 +188,6 @@ namespace UnityEngine
             CallMessage(b, "OnDisable", null);
         }
 
-        internal static void EnabledChanged(Behaviour b)
-        {
-            if (!b.gameObject.activeInHierarchy) return;
-            if (b.mEnabled) Activate(b); else Deactivate(b);
-        }
-
         internal static HashSet<Behaviour> ActiveBehaviours(GameObject go)
         {
             var set = new HashSet<Behaviour>();
@@ -270,7 +255,6 @@ namespace UnityEngine
             {
                 sBehaviours.Remove(mb);
                 StopAllCoroutines(mb);
-                CancelInvoke(mb, null);
             }
         }
 
@@ -281,7 +265,7 @@ namespace UnityEngine
             foreach (Transform k in t.mChildren) MarkDestroyed(k);
         }
 
-        // ---------------------------------------------------------------- coroutines and Invoke
+        // ---------------------------------------------------------------- coroutines
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
@@ -297,33 +281,18 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, Coroutine co, IEnumerator routine, string method)
+        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             foreach (Coroutine c in sCoroutines)
             {
                 if (c.owner != owner) continue;
-                if (co == c || (routine != null && c.root == routine) || (method != null && c.MethodName == method)) c.done = true;
+                if (routine != null && c.root == routine) c.done = true;
             }
         }
 
         internal static void StopAllCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine c in sCoroutines) if (c.owner == (object)owner) c.done = true;
-        }
-
-        class InvokeCall { public MonoBehaviour owner; public string method; public float due, repeat; public bool cancelled; }
-
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
-        {
-            sInvokes.Add(new InvokeCall { owner = owner, method = method, due = Time.time + time, repeat = repeat });
-        }
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            foreach (InvokeCall i in sInvokes) if (i.owner == (object)owner && (method == null || i.method == method)) i.cancelled = true;
-        }
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return sInvokes.Any(i => !i.cancelled && i.owner == (object)owner && (method == null || i.method == method));
         }
 
         // ---------------------------------------------------------------- scenes
@@ -636,7 +605,7 @@ namespace UnityEngine
             map[src.transform] = go.transform;
             var st = (RectTransform)src.transform; var dt = (RectTransform)go.transform;
             dt.localPosition = st.localPosition; dt.localRotation = st.localRotation; dt.localScale = st.localScale;
-            dt.sizeDelta = st.sizeDelta; dt.pivot = st.pivot; dt.anchorMin = st.anchorMin; dt.anchorMax = st.anchorMax;
+            dt.sizeDelta = st.sizeDelta;
             foreach (Component c in src.mComponents)
             {
                 if (c is Transform) continue;
@@ -686,12 +655,6 @@ namespace UnityEngine
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float mUntil;
-        public WaitForSecondsRealtime(float time) { mUntil = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < mUntil - 1e-5f; } }
-    }
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -699,24 +662,10 @@ namespace UnityEngine
         public bool MoveNext() { return keepWaiting; }
         public virtual void Reset() { }
     }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> mPredicate;
-        public WaitUntil(Func<bool> predicate) { mPredicate = predicate; }
-        public override bool keepWaiting { get { return !mPredicate(); } }
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> mPredicate;
-        public WaitWhile(Func<bool> predicate) { mPredicate = predicate; }
-        public override bool keepWaiting { get { return mPredicate(); } }
-    }
     public class AsyncOperation : YieldInstruction
     {
         internal Func<bool> mDone = () => true;
         public bool isDone { get { return mDone(); } }
-        public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -732,17 +681,6 @@ namespace UnityEngine
             this.owner = owner;
             root = routine;
             mStack.Push(routine);
-        }
-
-        internal string MethodName
-        {
-            get
-            {
-                // Compiler-made iterator classes are named "<Method>d__N".
-                string n = root.GetType().Name;
-                int a = n.IndexOf('<'), b = n.IndexOf('>');
-                return a >= 0 && b > a ? n.Substring(a + 1, b - a - 1) : n;
-            }
         }
 
         internal void Step()

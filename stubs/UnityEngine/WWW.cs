@@ -1,5 +1,5 @@
-// Stand-in for Unity's WWW: real HTTP (HttpClient) and file:// reads in the background; isDone
-// flips when the answer is in, and the frame clock (EngineHost.Tick) waits for a download started
+// Stand-in for Unity's WWW: real HTTP (HttpClient) and file:// reads in the background; a yield
+// on it ends when the answer is in, and the frame clock (EngineHost.Tick) waits for a download started
 // in that frame, so it is done by the next frame. Host names go through WWW.HostMap (then the
 // DD_WWW_HOSTS variable, "host=127.0.0.1:PORT,..."; key "*" is every host not on this machine);
 // an unmapped host is never called and answers an error.
@@ -34,11 +34,6 @@ namespace UnityEngine
         }
 
         public string url { get; private set; }
-
-        public bool isDone
-        {
-            get { return mIsDone; }
-        }
 
         public override bool keepWaiting
         {
