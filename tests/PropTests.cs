@@ -256,6 +256,7 @@ public class PropTests : Play
             Assert.Equal(-720f * i, pages.transform.Find("Viewport/Content").localPosition.x);
             Run("press HelpDaoju.CloseButton", "wait 0.5");
             Assert.Equal("Game", Scenes());
+            Assert.Equal(0, P.TimePause时间暂停);      // the timer that the prop held runs again
         }
         Assert.Equal(new[] { 1, 1, 1 }, new[] { P.HSZDaoJu回收站道具问号, P.ChuiZiDaoJu锤子道具问号, P.CheXiaoDaoJu撤销道具问号 });
         Assert.False(DaoJuManager.Instance.isChuiZi是否使用锤子);
