@@ -388,7 +388,7 @@ namespace UnityEngine
                 foreach (SceneData old in sScenes.ToArray()) if (old != s) UnloadNow(old);
             }
             s.loaded = true;
-            if (s.mode == LoadSceneMode.Single || !Data(sActive)?.loaded == true || Data(sActive) == null) sActive = s.scene;
+            if (s.mode == LoadSceneMode.Single || Data(sActive)?.loaded != true) sActive = s.scene;
             if (!Scenes.TryGetValue(s.name, out var contents))
             {
                 Debug.LogError("Scene '" + s.name + "' couldn't be loaded: it is not in the scene table.");
