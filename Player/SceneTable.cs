@@ -201,6 +201,15 @@ public static class SceneTable
         {
             if (scene.name == "Game") GameObject.Find("/Canvas/BG/LJ回收站Panel").transform.localPosition = new Vector3(-290, -560, 0);
         };
+        // The shop's three props carry the scene's tag that PropAnimations and ShopDaoJu move them by.
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            if (scene.name != "Shop") return;
+            foreach (string prop in new[] { "ShopHSZ", "ShopDaoJu单消GO", "ShopDaoJu撤销GO" })
+            {
+                GameObject.Find("/Canvas/BG/bgParent背景父物体/Title/daoju道具界面容器/" + prop).tag = "ShopProp";
+            }
+        };
         // What the tutorial scene holds and the table cannot say: the panels HelpManager turns on
         // start hidden, the board pieces its fields name are not called "item1"/"item2" (HelpItem
         // finds its partner by those names), and the pieces and their drop slots sit apart, a pair

@@ -1,6 +1,6 @@
 // The start program's session: plays the host's part. It fills the scene table, loads scene Main,
-// then carries out one command at a time (load, push, pop, press, tap, drag, wait, show, prefs,
-// ok, cancel), running frames as the engine would.
+// then carries out one command at a time (load, push, pop, press, tap, drag, leave, return, wait,
+// show, prefs, ok, cancel), running frames as the engine would.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -47,6 +47,8 @@ namespace Player
                 case "press": Press(w[1], w.Skip(2).ToArray()); EngineHost.RunFrames(1); break;
                 case "tap": Tap(Object(w[1])); EngineHost.RunFrames(1); break;
                 case "drag": Drag(Object(w[1]), Point(w.Skip(2).ToArray()), w.Length == 3); EngineHost.RunFrames(1); break;
+                case "leave": EngineHost.SendToAll("OnApplicationPause", true); EngineHost.RunFrames(1); break;
+                case "return": EngineHost.SendToAll("OnApplicationPause", false); EngineHost.RunFrames(1); break;
                 case "wait": EngineHost.RunSeconds(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "show": Show(Object(w[1]).transform, ""); break;
                 case "scenes": mOut.WriteLine(string.Join(" ", Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name))); break;
@@ -62,7 +64,7 @@ namespace Player
 
         static GameObject Object(string path)
         {
-            GameObject go = GameObject.Find(path);
+            GameObject go = EngineHost.Find(path, false);
             if (go == null) throw new ArgumentException("no active object " + path);
             return go;
         }

@@ -89,6 +89,9 @@ public class BoardTests : Play
         Assert.Equal(0, GM.darray[4, 4]);
         string first = Assert.Single(Tray());
         int value = int.Parse(Find(first).transform.GetChild(0).name);
+        // The start program finds only what is there: no piece to tap on the empty cell, none made.
+        Assert.Throws<ArgumentException>(() => Run("tap /Canvas/BG/slot40/item"));
+        Assert.False(Has(Find("/Canvas/BG/slot40").transform, "item"));
 
         Run("drag " + first + " /Canvas/BG/slot40", "wait 1.5");
         Assert.Equal(1, GM.darray[4, 4]);
@@ -191,7 +194,7 @@ public class BoardTests : Play
         Assert.Equal("Game GameOver", Scenes());
 
         Run("press GameOverManager.Fenxiang分享");
-        Assert.Contains(Debug.Lines, l => l.Contains("DDShare.DoShareNative"));
+        Assert.Equal("mailto:?body=" + WWW.EscapeURL(RENLAVO.DDGlobalData.APPSTORE_URL), Application.OpenedUrls.Last());
 
         Run("press GameOverManager.App进入appstore", "ok");
         Assert.Contains(Application.OpenedUrls, u => u.Contains("moreapps"));

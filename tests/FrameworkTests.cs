@@ -98,7 +98,7 @@ public class FrameworkTests : Play
     }
 
     [Fact]
-    public void PurchasesAnswerUnpaidUnlessTheTestPaysAndRestoreLeavesTheStoreUsable()
+    public void PurchasesAnswerUnpaidUnlessTheTestPaysAndRestoreOrAMissingItemLeavesTheStoreUsable()
     {
         Start();
         Run("wait 0.5", "push Shop", "wait 1");
@@ -128,9 +128,31 @@ public class FrameworkTests : Play
         DDIap.sInstance.Restore(new[] { "item01" }, (id, err) => { }, ok => restored = ok);
         Run("wait 0.5");
         Assert.True(restored);
+        string notFound = null;
+        DDIap.sInstance.Buy("item05", (id, err) => notFound = err);   // not in the store: refused, the store stays free
+        Assert.Equal("Item Not Found. ", notFound);
         Run("press ShopManager.BuyBtn4", "wait 0.5");
         Assert.Equal("PaymentDeclined", PaperPlaneTools.Alert.Open.message);   // not "Server busy"
         Assert.Equal(coins + 1300, Coins);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    // The host sends the game to the background and back (OnApplicationPause): on return the
+    // in-house ad shows, and the resume report goes out after five minutes away; More apps, which
+    // leaves for the browser itself, skips the next one.
+    [Fact]
+    public void ReturningToTheGameShowsTheSelfAdUnlessTheGameLeftForMoreApps()
+    {
+        Start("AdIapDemoAI");
+        DDAdMobile mobile = UnityEngine.Object.FindObjectOfType<DDAdMobile>();
+        typeof(DDAdMobile).GetField("mLastResumeUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .SetValue(mobile, DDDateTool.Now.AddMinutes(-6));
+        Run("wait 5", "leave", "return", "wait 0.5");
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<SelfAdTemplateAI>());
+        lock (SelfAdServer.Requests) Assert.Contains("/php/resume.php", SelfAdServer.Requests);
+
+        Run("wait 5", "press SelfAdTemplateAI.OnClose", "wait 5", "press AdIapDemoAI.OnMoreApps", "ok", "leave", "return", "wait 0.5");
+        Assert.Null(UnityEngine.Object.FindObjectOfType<SelfAdTemplateAI>());
         Assert.Empty(EngineHost.Errors);
     }
 
@@ -339,6 +361,7 @@ public class FrameworkTests : Play
         Assert.True(fsm.UpdateFsm());   // finished on entry: not updated
         fsm.SetNextState(S.Walk, "!");  // enters and updates once
         Assert.True(fsm.UpdateFsm());
+        Assert.True(fsm.UpdateFsm());   // finished on its second update: not updated again
         fsm.SetNextState(S.Run);        // no such state: nothing happens
         Assert.Equal(S.Walk, fsm.pKey);
         Assert.Equal(new[] { "enter Idle", "exit Idle", "enter Walk from Idle!", "update Walk", "update Walk" }, log);

@@ -345,8 +345,12 @@ public class MenuTests : Play
         Run("wait 5");
         Assert.NotEqual(x0, cloud.position.x);
 
-        Run("press MainManager.CoinBtn金币", "wait 1", "press ShopManager.PropBtn道具界面", "press ShopManager.BuyPropBtn3", "wait 4");
-        Transform coin = Find("/Canvas/BG/bgParent背景父物体/Title/coin金币界面容器/coin").transform;
+        // The shop's props, tagged ShopProp, move: the hammer spins, the bin wobbles.
+        Run("press MainManager.CoinBtn金币", "wait 2");
+        Assert.NotEqual(0f, Find(ShopTitle + "daoju道具界面容器/ShopDaoJu单消GO").transform.eulerAngles.y);
+        Assert.NotEqual(0f, Find(ShopTitle + "daoju道具界面容器/ShopHSZ").transform.GetChild(0).eulerAngles.x);
+        Run("press ShopManager.PropBtn道具界面", "press ShopManager.BuyPropBtn3", "wait 3");
+        Transform coin = Find(ShopTitle + "coin金币界面容器/coin").transform;
         Run("press ShopManager.CoinBtn金币界面", "wait 1");
         Assert.NotEqual(0f, coin.eulerAngles.y);
         Run("wait 4", "press ShopManager.CloseBtn", "wait 1");

@@ -167,7 +167,12 @@ namespace RENLAVO
                 // time.
                 nt.pStateTime += Time.smoothDeltaTime;
 
+                int nowSwitchCount = sStateSwitchCount状态变更计数;
                 var r = nt.UpdateState();
+                if (nowSwitchCount == sStateSwitchCount状态变更计数)
+                {
+                    mIsCurrentStateFinished = r;
+                }
                 return r;
             }
             else

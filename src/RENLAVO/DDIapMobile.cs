@@ -274,6 +274,7 @@ namespace RENLAVO
 			else
 			{
 					DDHourGlass.HideHourGlass();
+					mState = DDIapMobileState.INIT_SUCCESS;
 					mOnBuy(aItemID, "Item Not Found. ");
 			}			
 		}

@@ -1,13 +1,16 @@
+using UnityEngine;
+
 namespace RENLAVO
 {
-    /// <summary>
-    /// Share stands as a log line here: no native share sheet is opened.
-    /// </summary>
     public class DDShare
     {
+        /// <summary>
+        /// Shares the game: hands the platform a mail link whose body is the store page
+        /// (DDGlobalData.APPSTORE_URL), as DDReview hands the store page itself.
+        /// </summary>
         public static void DoShareNative()
         {
-            DDLog.Log("DDShare.DoShareNative");
+            Application.OpenURL("mailto:?body=" + WWW.EscapeURL(DDGlobalData.APPSTORE_URL));
         }
     }
 }

@@ -159,6 +159,15 @@ namespace UnityEngine
             catch (Exception e) { Report(e); return null; }
         }
 
+        /// <summary>A message to every live script, as the engine sends OnApplicationPause.</summary>
+        public static void SendToAll(string name, object arg)
+        {
+            foreach (MonoBehaviour b in sBehaviours.ToArray())
+            {
+                if (Object.Alive(b) && b.isActiveAndEnabled) CallMessage(b, name, arg);
+            }
+        }
+
         // ---------------------------------------------------------------- lifecycle
 
         internal static void Added(Component c)
@@ -433,7 +442,9 @@ namespace UnityEngine
 
         // ---------------------------------------------------------------- Find and placeholders
 
-        internal static GameObject Find(string name)
+        /// <summary>GameObject.Find; with make false (the start program's lookups) a path that no
+        /// object has gives null.</summary>
+        public static GameObject Find(string name, bool make = true)
         {
             if (string.IsNullOrEmpty(name)) return null;
             if (!name.Contains("/"))
@@ -466,6 +477,7 @@ namespace UnityEngine
                 }
             }
             // A path that no object has is made, as a placeholder.
+            if (!make) return null;
             Transform at = best;
             int i = bestDepth;
             if (at == null)
