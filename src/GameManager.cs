@@ -427,7 +427,7 @@ public class GameManager : MonoBehaviour {
                 bestScoreText.text = GamePref.sInstance.LBomb最高分.ToString();
                 break;
         }
-        GamePref.sInstance.CurrentScore当前分数 = 0;
+        GamePref.sInstance.CurrentScore当前分数 = int.Parse(bestScoreText.text);
         // Parses the text just written, so the best-score label must hold only digits. For a game
         // mode outside 1-3 and 5-7 the label keeps its scene text.
         DontDestroy.Instance.CureentBest当前新游戏的最高分 = int.Parse(bestScoreText.text);

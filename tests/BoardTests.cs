@@ -151,6 +151,25 @@ public class BoardTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
+    // GameManager.Score分数初始化: the shown best started at 0, so a game over before any scoring
+    // turn (a saved bomb left at 1 blows on the first placement) showed the score as the best.
+    [Fact]
+    public void J8_BombBlowsOnTheFirstPlacement_GameOverShowsTheSavedBest()
+    {
+        Start();
+        Pref.GameMode游戏模式 = 3;
+        Pref.BombMode4指引 = 1;
+        Pref.BombModeDarray = string.Concat(Enumerable.Range(0, 81).Select(n => n / 9 % 8 == 0 || n % 9 % 8 == 0 ? 9 : n == 10 ? 2 : 0));
+        Pref.BombModeCarray = Pref.BombModeZarray = Pref.BombModeDarray.Replace('9', '0').Replace('2', '1');
+        Pref.BombItemArray1 = "1";
+        Pref.BombScore存储分数 = 101;
+        Pref.Bomb最高分 = 1000;
+        Run("load Game", "wait 0.2", "drag 111 /Canvas/BG/slot40", "wait 4");
+        Assert.Equal("Game GameOver", Scenes());
+        Assert.Equal("1000", Text("/Canvas/BG/bgparent背景父物体/LoseBg/GameOver普通模式/BestScoreImage/bestScore分数"));
+        Assert.Empty(EngineHost.Errors);
+    }
+
     [Fact]
     public void J9_LeaveMidGameAndComeBack_BoardBombsScoreCounterAndTrayRestored()
     {
