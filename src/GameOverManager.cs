@@ -730,7 +730,9 @@ public class GameOverManager : MonoBehaviour
     {
         if (isLockClickBtn)
         {
-            GamePref.sInstance.GQ重新游戏 = 1;
+            // As in ControlScrollView: only a level below its planet's open level is a replay.
+            DontDestroy.Instance.DuQuGuanQia读取关卡();
+            GamePref.sInstance.GQ重新游戏 = DontDestroy.Instance.GQ当前关卡关数 < DontDestroy.Instance.OpenGQ打开关卡 ? 1 : 0;
             DDLoadLevel.LoadRoot("Game");
         }
     }

@@ -176,6 +176,23 @@ public class ChallengeTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
+    // J19, GameOverManager.Chongxin重新游戏: retry marked every level a replay, so the newest level
+    // lost, retried and won left its planet's open level and Next played it again.
+    [Fact]
+    public void RetriedNewestLevelWonOpensTheNext()
+    {
+        Level(4, "333");
+        PlayUntilOver(false);
+        Assert.True(DontDestroy.Instance.is失败);
+        Run("wait 3", "press GameOverManager.Chongxin重新游戏", "wait 1");
+        PlayUntilOver();
+        Assert.False(DontDestroy.Instance.is失败);
+        Run("wait 5");
+        Assert.Equal(5, GamePref.sInstance.GQOpen打开关卡);
+        Assert.Equal(5, GamePref.sInstance.GQ星星数.Length);
+        Assert.Empty(EngineHost.Errors);
+    }
+
     // J19's lose page and J20's continue: the page shows current against target; the continue
     // button plays the reward ad (the self ad, closed after its 14.5 s), then pops back to the
     // board with the remedy for that loss: +15 s (time), +15 blocks, or 5 pieces removed (board
