@@ -60,7 +60,8 @@ public class MainManager : MonoBehaviour
     }
 
     /// <summary>
-    /// 帮助: HelpManager reads the flag, and at the end loads Game itself.
+    /// 帮助: the general tutorial, whatever mode was played last, so classic is set; HelpManager
+    /// reads the flag, and at the end loads Game itself.
     /// </summary>
     public void HelpBtn帮助()
     {
@@ -69,6 +70,7 @@ public class MainManager : MonoBehaviour
             return;
         }
         GamePool.Music其它按钮();
+        GamePref.sInstance.GameMode游戏模式 = 1;
         GamePref.sInstance.IsHelp是否自己进入帮助 = 1;
         RENLAVO.DDLoadLevel.LoadRoot("Help");
     }

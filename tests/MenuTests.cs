@@ -72,6 +72,22 @@ public class MenuTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
+    // MainManager.HelpBtn帮助: Help showed the last mode's tutorial; after a bomb game the bomb
+    // demo, which left IsHelp set and loaded Game in bomb mode.
+    [Fact]
+    public void MainHelpAfterABombGameIsTheGeneralTutorial()
+    {
+        P.GameMode游戏模式 = 3;
+        StartSignedIn();
+        Run("press MainManager.HelpBtn帮助", "wait 0.5");
+        Assert.True(UnityEngine.Object.FindObjectOfType<HelpManager>().isHelp);
+        Assert.Equal(0, P.IsHelp是否自己进入帮助);
+        Run("press HelpManager.Skip跳过 @/Canvas/HelpBG/Skip", "wait 1");
+        Assert.Equal("Game", Scenes());
+        Assert.Equal(1, P.GameMode游戏模式);
+        Assert.Empty(EngineHost.Errors);
+    }
+
     [Fact]
     public void MainButtonsWaitWhileTheSignInIsUp()
     {
