@@ -58,6 +58,7 @@ public static class SceneTable
             ("/Canvas/HelpBG", typeof(HelpAnimation)),      // holds references only
             ("/Canvas/HelpBG/LetsPlay", typeof(LetsPlayAnimation)), // LetsPlayAnimation.Instance finds "LetsPlay"
             ("/Canvas/HelpBG/rotateImg", null),             // no script: HelpItem.Start finds it by name
+            ("/Canvas/HelpBG/Skip", null),                  // no script: the Skip button, which Skip跳过 finds by its name
             // The square layouts, child 0 of HelpManager's panels, and after them the hexagonal ones,
             // child 1. The piece the player drags (HelpItem) is "item1", a pair "item1" and
             // "item2", dropped on "slotitem1"/"slotitem2"; HelpItem and HelpManager find them by
