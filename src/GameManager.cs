@@ -1536,10 +1536,11 @@ public class GameManager : MonoBehaviour {
     /// <summary>
     /// Merges obstacles that turned into pieces this turn. They are sorted by value ascending so
     /// smaller groups merge first, and each merge gets 1.5 s before the next search. After the last
-    /// entry, or at once when there are none, the turn's end checks run unless a merge happened. A
+    /// entry, or a frame later when there are none, the turn's end checks run unless a merge happened. A
     /// merge ends the turn through its own chain.
     /// </summary>
     public IEnumerator ZA相融() {
+        yield return null;   // createNewItem产生新棋子 finishes the turn (score, count, tray) before the end checks
         if (isFanZhuan) {
             yield return new WaitForSeconds(0.3f);
         }

@@ -99,17 +99,17 @@ public class SlipTests : Play
     }
 
     // CreateBoom.CreateZA产生障碍Time: an obstacle refused for a same-coloured one nearby left its
-    // candidates in the lists, for a later spawn to pick cells emptied since. Here the third
-    // obstacle of a fresh blocks game is refused (about turn 23).
+    // candidates in the lists, for a later spawn to pick cells emptied since. Here an obstacle
+    // of a fresh blocks game played for merges is refused (about turn 50).
     [Fact]
     public void RefusedObstacleLeavesNoCandidatesBehind()
     {
         Game(2);
         FieldInfo refused = typeof(CreateBoom).GetField("isChongFu", BindingFlags.Instance | BindingFlags.NonPublic);
         bool seen = false;
-        for (int turn = 0; turn < 30 && Scenes() == "Game"; turn++)
+        for (int turn = 0; turn < 60 && Scenes() == "Game"; turn++)
         {
-            Place();
+            Place(true);
             seen |= (bool)refused.GetValue(CreateBoom.Instance);
             Assert.Empty(CreateBoom.Instance.darrayList);
         }
@@ -213,6 +213,24 @@ public class SlipTests : Play
             "press Challengesjiesuo.ClickBuyBtn点击购买", "press Challengesjiesuo.CoinBuyBtn金币购买");
         Assert.Equal("111", P.LUnLock解锁模式);
         Assert.Equal(240, P.LGQ关卡模式.Length);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    // Issue 9, blocks mode (items 1-3).
+
+    // GameManager.ZA相融: with nothing to flip or merge, the blocks turn was saved before
+    // createNewItem产生新棋子 scored and counted it: the merge's 6 and the placement were lost.
+    [Fact]
+    public void BlocksTurnIsSavedAfterItIsScoredAndCounted()
+    {
+        Game(2, () =>
+        {
+            P.BlockModeDarray = Board((r, c) => r == 4 && c > 2 && c < 5 ? 1 : 0);
+            P.BlockModeCarray = Board((r, c) => r == 4 && c > 2 && c < 5 ? 2 : 0);
+            SavedTray("Block", ("2", 0), ("7", 0), ("7", 0));
+        });
+        Run("drag /Canvas/BG/ItemPanel/111 /Canvas/BG/slot41", "wait 2");
+        Assert.Equal(new[] { 6, 1 }, new[] { P.BlockScore存储分数, P.BlockItemNum });
         Assert.Empty(EngineHost.Errors);
     }
 }
