@@ -576,7 +576,7 @@ public class DontDestroy : MonoBehaviour
 
     /// <summary>
     /// Saves the whole board. The pending pieces are stored first, then each cell's state, colour
-    /// and bomb counter.
+    /// and bomb counter (an obstacle's value and flip count).
     /// </summary>
     public void ArrayCunChu棋盘存储()
     {
@@ -586,8 +586,9 @@ public class DontDestroy : MonoBehaviour
         {
             for (int j = 0; j < arrayY; j++)
             {
-                // The bomb counter is copied from GameManager.barray only for bomb cells. Other
-                // cells keep their earlier zarray value.
+                // The bomb counter is copied from GameManager.barray only for bomb cells, an
+                // obstacle's flip count (below) only for obstacle cells. Other cells keep their
+                // earlier zarray value.
                 if (GameManager.Instance.darray[i, j] == 2)
                 {
                     zarray[i, j] = GameManager.Instance.barray[i, j];
@@ -602,6 +603,12 @@ public class DontDestroy : MonoBehaviour
                     darray[i, j] = 9;
                 }
                 carray[i, j] = GameManager.Instance.carray[i, j];
+                if (GameManager.Instance.darray[i, j] == 3)
+                {
+                    ZhangAiItem za = GameObject.Find(string.Format("slot{0}", (i * arrayY + j))).transform.GetChild(1).GetComponent<ZhangAiItem>();
+                    carray[i, j] = za.za障碍翻转值;
+                    zarray[i, j] = za.za障碍翻转次数;
+                }
             }
         }
         // The saved strings are emptied and the move count and score stored before the new strings
@@ -672,7 +679,7 @@ public class DontDestroy : MonoBehaviour
             {
                 sb1.Append(darray[i, j]);
                 sb2.Append(carray[i, j]);
-                // zarray is always built, but only the bomb modes store it.
+                // zarray is always built, but only the bomb and blocks modes store it.
                 sb3.Append(zarray[i, j]);
             }
         }
@@ -688,6 +695,7 @@ public class DontDestroy : MonoBehaviour
                 case 2:
                     GamePref.sInstance.BlockModeDarray = sb1.ToString();
                     GamePref.sInstance.BlockModeCarray = sb2.ToString();
+                    GamePref.sInstance.BlockModeZarray = sb3.ToString();
                     break;
 
                 case 3:
@@ -709,6 +717,7 @@ public class DontDestroy : MonoBehaviour
                 case 6:
                     GamePref.sInstance.LBlockModeDarray = sb1.ToString();
                     GamePref.sInstance.LBlockModeCarray = sb2.ToString();
+                    GamePref.sInstance.LBlockModeZarray = sb3.ToString();
                     break;
 
                 case 7:

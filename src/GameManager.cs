@@ -380,6 +380,33 @@ public class GameManager : MonoBehaviour {
                     boom.transform.DORotate(vc, 0);
                     boom.transform.name = "bomb";
                 }
+                else if (darray[i, j] == 3) {
+                    // An obstacle, built as ReArray撤回功能 builds one: its value was saved in
+                    // carray, its flip count in the mode's Zarray string.
+                    GameObject za;
+                    Vector3 vc;
+                    if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0) {
+                        za = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/4ZhangAi");
+                        za.transform.GetChild(0).GetComponent<MeshRenderer>().material = (Material)RENLAVO.DDResourcesDD.Load("Materials/4障碍块");
+                        vc = Vector3.zero;
+                    } else {
+                        za = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/6ZhangAi");
+                        za.transform.GetChild(0).GetComponent<MeshRenderer>().material = (Material)RENLAVO.DDResourcesDD.Load("Materials/6障碍块");
+                        vc = new Vector3(10, 0, 0);
+                    }
+                    za = Instantiate(za);
+                    za.transform.SetParent(GameObject.Find(string.Format("slot{0}", i * arrayY + j)).transform);
+                    za.ddexSetLayer把父Layer赋给本对象及其子孙();
+                    za.transform.localScale = Vector3.one * 1.2f;
+                    za.transform.localPosition = new Vector3(0, 0, -30);
+                    za.transform.DORotate(vc, 0);
+                    za.transform.name = "ZA";
+                    ZhangAiItem zhangAiItem = za.AddComponent<ZhangAiItem>();
+                    zhangAiItem.za障碍翻转值 = carray[i, j];
+                    zhangAiItem.za障碍翻转次数 = int.Parse((GamePref.sInstance.GameMode游戏模式 == 2 ? GamePref.sInstance.BlockModeZarray : GamePref.sInstance.LBlockModeZarray).Substring(i * arrayY + j, 1));
+                    carray[i, j] = 0;
+                    zarray[i, j] = 1;
+                }
             }
         }
     }

@@ -233,4 +233,28 @@ public class SlipTests : Play
         Assert.Equal(new[] { 6, 1 }, new[] { P.BlockScore存储分数, P.BlockItemNum });
         Assert.Empty(EngineHost.Errors);
     }
+
+    // DontDestroy.ArrayCunChu棋盘存储 saved an obstacle as darray 3 alone, and
+    // GameManager.HuanYuanCunChu还原存储的棋盘 rebuilt nothing there: after a return the cell stayed
+    // blocked for good. The obstacle comes on turn 2 (the 2 is the only piece it may take) and is
+    // left on its second count.
+    [Fact]
+    public void SavedObstacleComesBackAndTurnsIntoItsPiece()
+    {
+        Game(2, () =>
+        {
+            P.BlockModeDarray = Board((r, c) => r == 4 && c == 4 ? 1 : 0);
+            P.BlockModeCarray = Board((r, c) => r == 4 && c == 4 ? 2 : 0);
+            SavedTray("Block", ("7", 0), ("7", 0), ("7", 0));
+        });
+        Run("drag /Canvas/BG/ItemPanel/111 /Canvas/BG/slot10", "wait 2", "drag /Canvas/BG/ItemPanel/211 /Canvas/BG/slot12", "wait 2",
+            "drag /Canvas/BG/ItemPanel/311 /Canvas/BG/slot14", "wait 2");
+        Place();
+        Relaunch();
+        Run("load Game", "wait 1");
+        Assert.Equal(3, GM.darray[4, 4]);
+        Place();   // its third count: it turns into its 2
+        Assert.Equal(new[] { 1, 2 }, new[] { GM.darray[4, 4], GM.carray[4, 4] });
+        Assert.Empty(EngineHost.Errors);
+    }
 }
