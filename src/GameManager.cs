@@ -1136,6 +1136,7 @@ public class GameManager : MonoBehaviour {
                 // The target cell always ends as a normal piece, even if a bomb or obstacle sat
                 // there before.
                 this.darray[i, j] = 1;
+                this.zarray[i, j] = 0;
                 newGo.transform.GetChild(0).name = this.carray[i, j].ToString();
                 ItemLizi棋子粒子效果(i, j, this.carray[i, j]);
                 newGo.AddComponent<NewItem>();

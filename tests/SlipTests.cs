@@ -257,4 +257,27 @@ public class SlipTests : Play
         Assert.Equal(new[] { 1, 2 }, new[] { GM.darray[4, 4], GM.carray[4, 4] });
         Assert.Empty(EngineHost.Errors);
     }
+
+    // GameManager.Des删除相同的棋子: a flipped obstacle that a merge lands on became a plain piece but
+    // kept its zarray mark, and the undo after the next placement rebuilt an obstacle it had no
+    // record of (ArgumentOutOfRangeException, the board half rebuilt). The saved obstacle flips
+    // on the first turn and merges with the 2s beside it.
+    [Fact]
+    public void UndoAfterAMergeOnAFlippedObstacleRebuildsThePiece()
+    {
+        Game(2, () =>
+        {
+            P.BlockModeDarray = Board((r, c) => r == 4 && c > 2 && c < 6 ? (c == 4 ? 3 : 1) : 0);
+            P.BlockModeCarray = Board((r, c) => r == 4 && c > 2 && c < 6 ? 2 : 0);
+            P.BlockModeZarray = Board((r, c) => r == 4 && c == 4 ? 2 : 0);
+            SavedTray("Block", ("7", 0), ("7", 0), ("7", 0));
+            P.CheXiaoDaoJu撤销道具问号 = P.CX撤销道具数量 = 1;
+        });
+        Place();
+        Assert.Equal(new[] { 1, 3, 0 }, new[] { GM.darray[4, 4], GM.carray[4, 4], GM.darray[4, 3] });
+        Place();
+        Run("press DaoJuManager.CheXiaoBtn撤销道具", "wait 1");
+        Assert.Equal(new[] { 1, 3, 0 }, new[] { GM.darray[4, 4], GM.carray[4, 4], GM.zarray[4, 4] });
+        Assert.Empty(EngineHost.Errors);
+    }
 }
