@@ -380,6 +380,33 @@ public class GameManager : MonoBehaviour {
                     boom.transform.DORotate(vc, 0);
                     boom.transform.name = "bomb";
                 }
+                else if (darray[i, j] == 3) {
+                    // An obstacle, built as ReArray撤回功能 builds one: its value was saved in
+                    // carray, its flip count in the mode's Zarray string.
+                    GameObject za;
+                    Vector3 vc;
+                    if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0) {
+                        za = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/4ZhangAi");
+                        za.transform.GetChild(0).GetComponent<MeshRenderer>().material = (Material)RENLAVO.DDResourcesDD.Load("Materials/4障碍块");
+                        vc = Vector3.zero;
+                    } else {
+                        za = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/6ZhangAi");
+                        za.transform.GetChild(0).GetComponent<MeshRenderer>().material = (Material)RENLAVO.DDResourcesDD.Load("Materials/6障碍块");
+                        vc = new Vector3(10, 0, 0);
+                    }
+                    za = Instantiate(za);
+                    za.transform.SetParent(GameObject.Find(string.Format("slot{0}", i * arrayY + j)).transform);
+                    za.ddexSetLayer把父Layer赋给本对象及其子孙();
+                    za.transform.localScale = Vector3.one * 1.2f;
+                    za.transform.localPosition = new Vector3(0, 0, -30);
+                    za.transform.DORotate(vc, 0);
+                    za.transform.name = "ZA";
+                    ZhangAiItem zhangAiItem = za.AddComponent<ZhangAiItem>();
+                    zhangAiItem.za障碍翻转值 = carray[i, j];
+                    zhangAiItem.za障碍翻转次数 = int.Parse((GamePref.sInstance.GameMode游戏模式 == 2 ? GamePref.sInstance.BlockModeZarray : GamePref.sInstance.LBlockModeZarray).Substring(i * arrayY + j, 1));
+                    carray[i, j] = 0;
+                    zarray[i, j] = 1;
+                }
             }
         }
     }
@@ -1109,6 +1136,7 @@ public class GameManager : MonoBehaviour {
                 // The target cell always ends as a normal piece, even if a bomb or obstacle sat
                 // there before.
                 this.darray[i, j] = 1;
+                this.zarray[i, j] = 0;
                 newGo.transform.GetChild(0).name = this.carray[i, j].ToString();
                 ItemLizi棋子粒子效果(i, j, this.carray[i, j]);
                 newGo.AddComponent<NewItem>();
@@ -1536,10 +1564,11 @@ public class GameManager : MonoBehaviour {
     /// <summary>
     /// Merges obstacles that turned into pieces this turn. They are sorted by value ascending so
     /// smaller groups merge first, and each merge gets 1.5 s before the next search. After the last
-    /// entry, or at once when there are none, the turn's end checks run unless a merge happened. A
+    /// entry, or a frame later when there are none, the turn's end checks run unless a merge happened. A
     /// merge ends the turn through its own chain.
     /// </summary>
     public IEnumerator ZA相融() {
+        yield return null;   // createNewItem产生新棋子 finishes the turn (score, count, tray) before the end checks
         if (isFanZhuan) {
             yield return new WaitForSeconds(0.3f);
         }

@@ -99,17 +99,17 @@ public class SlipTests : Play
     }
 
     // CreateBoom.CreateZA产生障碍Time: an obstacle refused for a same-coloured one nearby left its
-    // candidates in the lists, for a later spawn to pick cells emptied since. Here the third
-    // obstacle of a fresh blocks game is refused (about turn 23).
+    // candidates in the lists, for a later spawn to pick cells emptied since. Here an obstacle
+    // of a fresh blocks game played for merges is refused (about turn 50).
     [Fact]
     public void RefusedObstacleLeavesNoCandidatesBehind()
     {
         Game(2);
         FieldInfo refused = typeof(CreateBoom).GetField("isChongFu", BindingFlags.Instance | BindingFlags.NonPublic);
         bool seen = false;
-        for (int turn = 0; turn < 30 && Scenes() == "Game"; turn++)
+        for (int turn = 0; turn < 60 && Scenes() == "Game"; turn++)
         {
-            Place();
+            Place(true);
             seen |= (bool)refused.GetValue(CreateBoom.Instance);
             Assert.Empty(CreateBoom.Instance.darrayList);
         }
@@ -213,6 +213,71 @@ public class SlipTests : Play
             "press Challengesjiesuo.ClickBuyBtn点击购买", "press Challengesjiesuo.CoinBuyBtn金币购买");
         Assert.Equal("111", P.LUnLock解锁模式);
         Assert.Equal(240, P.LGQ关卡模式.Length);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    // Issue 9, blocks mode (items 1-3).
+
+    // GameManager.ZA相融: with nothing to flip or merge, the blocks turn was saved before
+    // createNewItem产生新棋子 scored and counted it: the merge's 6 and the placement were lost.
+    [Fact]
+    public void BlocksTurnIsSavedAfterItIsScoredAndCounted()
+    {
+        Game(2, () =>
+        {
+            P.BlockModeDarray = Board((r, c) => r == 4 && c > 2 && c < 5 ? 1 : 0);
+            P.BlockModeCarray = Board((r, c) => r == 4 && c > 2 && c < 5 ? 2 : 0);
+            SavedTray("Block", ("2", 0), ("7", 0), ("7", 0));
+        });
+        Run("drag /Canvas/BG/ItemPanel/111 /Canvas/BG/slot41", "wait 2");
+        Assert.Equal(new[] { 6, 1 }, new[] { P.BlockScore存储分数, P.BlockItemNum });
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    // DontDestroy.ArrayCunChu棋盘存储 saved an obstacle as darray 3 alone, and
+    // GameManager.HuanYuanCunChu还原存储的棋盘 rebuilt nothing there: after a return the cell stayed
+    // blocked for good. The obstacle comes on turn 2 (the 2 is the only piece it may take) and is
+    // left on its second count.
+    [Fact]
+    public void SavedObstacleComesBackAndTurnsIntoItsPiece()
+    {
+        Game(2, () =>
+        {
+            P.BlockModeDarray = Board((r, c) => r == 4 && c == 4 ? 1 : 0);
+            P.BlockModeCarray = Board((r, c) => r == 4 && c == 4 ? 2 : 0);
+            SavedTray("Block", ("7", 0), ("7", 0), ("7", 0));
+        });
+        Run("drag /Canvas/BG/ItemPanel/111 /Canvas/BG/slot10", "wait 2", "drag /Canvas/BG/ItemPanel/211 /Canvas/BG/slot12", "wait 2",
+            "drag /Canvas/BG/ItemPanel/311 /Canvas/BG/slot14", "wait 2");
+        Place();
+        Relaunch();
+        Run("load Game", "wait 1");
+        Assert.Equal(3, GM.darray[4, 4]);
+        Place();   // its third count: it turns into its 2
+        Assert.Equal(new[] { 1, 2 }, new[] { GM.darray[4, 4], GM.carray[4, 4] });
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    // GameManager.Des删除相同的棋子: a flipped obstacle that a merge lands on became a plain piece but
+    // kept its zarray mark, and the undo after the next placement rebuilt an obstacle it had no
+    // record of (ArgumentOutOfRangeException, the board half rebuilt). The saved obstacle flips
+    // on the first turn and merges with the 2s beside it.
+    [Fact]
+    public void UndoAfterAMergeOnAFlippedObstacleRebuildsThePiece()
+    {
+        Game(2, () =>
+        {
+            P.BlockModeDarray = Board((r, c) => r == 4 && c > 2 && c < 6 ? (c == 4 ? 3 : 1) : 0);
+            P.BlockModeCarray = Board((r, c) => r == 4 && c > 2 && c < 6 ? 2 : 0);
+            P.BlockModeZarray = Board((r, c) => r == 4 && c == 4 ? 2 : 0);
+            SavedTray("Block", ("7", 0), ("7", 0), ("7", 0));
+            P.CheXiaoDaoJu撤销道具问号 = P.CX撤销道具数量 = 1;
+        });
+        Place();
+        Assert.Equal(new[] { 1, 3, 0 }, new[] { GM.darray[4, 4], GM.carray[4, 4], GM.darray[4, 3] });
+        Place();
+        Run("press DaoJuManager.CheXiaoBtn撤销道具", "wait 1");
+        Assert.Equal(new[] { 1, 3, 0 }, new[] { GM.darray[4, 4], GM.carray[4, 4], GM.zarray[4, 4] });
         Assert.Empty(EngineHost.Errors);
     }
 }
