@@ -381,31 +381,9 @@ public class GameManager : MonoBehaviour {
                     boom.transform.name = "bomb";
                 }
                 else if (darray[i, j] == 3) {
-                    // An obstacle, built as ReArray撤回功能 builds one: its value was saved in
-                    // carray, its flip count in the mode's Zarray string.
-                    GameObject za;
-                    Vector3 vc;
-                    if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0) {
-                        za = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/4ZhangAi");
-                        za.transform.GetChild(0).GetComponent<MeshRenderer>().material = (Material)RENLAVO.DDResourcesDD.Load("Materials/4障碍块");
-                        vc = Vector3.zero;
-                    } else {
-                        za = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/6ZhangAi");
-                        za.transform.GetChild(0).GetComponent<MeshRenderer>().material = (Material)RENLAVO.DDResourcesDD.Load("Materials/6障碍块");
-                        vc = new Vector3(10, 0, 0);
-                    }
-                    za = Instantiate(za);
-                    za.transform.SetParent(GameObject.Find(string.Format("slot{0}", i * arrayY + j)).transform);
-                    za.ddexSetLayer把父Layer赋给本对象及其子孙();
-                    za.transform.localScale = Vector3.one * 1.2f;
-                    za.transform.localPosition = new Vector3(0, 0, -30);
-                    za.transform.DORotate(vc, 0);
-                    za.transform.name = "ZA";
-                    ZhangAiItem zhangAiItem = za.AddComponent<ZhangAiItem>();
-                    zhangAiItem.za障碍翻转值 = carray[i, j];
-                    zhangAiItem.za障碍翻转次数 = int.Parse((GamePref.sInstance.GameMode游戏模式 == 2 ? GamePref.sInstance.BlockModeZarray : GamePref.sInstance.LBlockModeZarray).Substring(i * arrayY + j, 1));
-                    carray[i, j] = 0;
-                    zarray[i, j] = 1;
+                    // An obstacle, built as the undo builds one: its value was saved in carray, its
+                    // flip count in the mode's Zarray string.
+                    ZA还原障碍(i, j, carray[i, j], int.Parse((GamePref.sInstance.GameMode游戏模式 == 2 ? GamePref.sInstance.BlockModeZarray : GamePref.sInstance.LBlockModeZarray).Substring(i * arrayY + j, 1)));
                 }
             }
         }
@@ -1981,6 +1959,47 @@ public class GameManager : MonoBehaviour {
     }
 
     /// <summary>
+    /// Builds the obstacle of cell (i, j) with its value and flip count: the undo's and a saved
+    /// game's rebuild.
+    /// </summary>
+    GameObject ZA还原障碍(int i, int j, int value, int count) {
+        float t;
+        GameObject go;
+        Vector3 vcx;
+        if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0) {
+            go = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/4ZhangAi");
+            t = 1.2f;
+            vcx = Vector3.zero;
+        } else {
+            go = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/6ZhangAi");
+            t = 1.2f;
+            vcx = new Vector3(10, 0, 0);
+        }
+        go = Instantiate(go);
+        go.transform.SetParent(GameObject.Find(string.Format("slot{0}", (i * arrayY + j))).transform);
+        go.ddexSetLayer把父Layer赋给本对象及其子孙();
+        if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0) {
+            go.transform.GetChild(0).GetComponent<MeshRenderer>().material =
+                (Material)
+                RENLAVO.DDResourcesDD.Load(string.Format("Materials/4障碍块"));
+        } else {
+            go.transform.GetChild(0).GetComponent<MeshRenderer>().material =
+                (Material)
+                RENLAVO.DDResourcesDD.Load(string.Format("Materials/6障碍块"));
+        }
+        go.transform.localScale =Vector3.one*t;
+        go.transform.localPosition = new Vector3(0, 0, -30);
+        go.transform.DORotate(vcx, 0);
+        go.transform.name = "ZA";
+        go.gameObject.AddComponent<ZhangAiItem>().za障碍翻转值 = value;
+        go.gameObject.GetComponent<ZhangAiItem>().za障碍翻转次数 = count;
+        darray[i, j] = 3;
+        carray[i, j] = 0;
+        zarray[i, j] = 1;
+        return go;
+    }
+
+    /// <summary>
     /// Restores the last snapshot. It clears every occupied cell, rebuilds items, obstacles, pieces
     /// and bombs from the saved grids, puts the placed piece back in the tray, then restores the
     /// counters. A recycle-bin undo skips the board and only returns the piece. A tool undo skips
@@ -2117,45 +2136,13 @@ public class GameManager : MonoBehaviour {
                             }
                         }
                         else {
-                            GameObject go;
-                            Vector3 vcx;
-                            if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0) {
-                                go = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/4ZhangAi");
-                                t = 1.2f;
-                                vcx = Vector3.zero;
-                            } else {
-                                go = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/6ZhangAi");
-                                t = 1.2f;
-                                vcx = new Vector3(10, 0, 0);
-                            }
-                            go = Instantiate(go);
-                            go.transform.SetParent(GameObject.Find(string.Format("slot{0}", (i * arrayY + j))).transform);
-                            go.ddexSetLayer把父Layer赋给本对象及其子孙();
-                            if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0) {
-                                go.transform.GetChild(0).GetComponent<MeshRenderer>().material =
-                                    (Material)
-                                    RENLAVO.DDResourcesDD.Load(string.Format("Materials/4障碍块"));
-                            } else {
-                                go.transform.GetChild(0).GetComponent<MeshRenderer>().material =
-                                    (Material)
-                                    RENLAVO.DDResourcesDD.Load(string.Format("Materials/6障碍块"));
-                            }
-                            go.transform.localScale =Vector3.one*t;
-                            go.transform.localPosition = new Vector3(0, 0, -30);
-                            go.transform.DORotate(vcx, 0);
-                            go.transform.name = "ZA";
-
                             int indexa = 0;
                             for (int iod = 0; iod < zalist障碍撤销前合成位置.Count; iod++) {
                                 if (i * arrayY + j == zalist障碍撤销前合成位置[iod]) {
                                     indexa = iod;
                                 }
                             }
-                            go.gameObject.AddComponent<ZhangAiItem>().za障碍翻转值 = zalist障碍撤销前合成值[indexa];
-                            go.gameObject.GetComponent<ZhangAiItem>().za障碍翻转次数 = zalist障碍撤销前合成次数[indexa];
-                            darray[i, j] = 3;
-                            carray[i, j] = 0;
-                            zarray[i, j] = 1;
+                            GameObject go = ZA还原障碍(i, j, zalist障碍撤销前合成值[indexa], zalist障碍撤销前合成次数[indexa]);
                             if (this.isDaoJu是否是道具撤销 && i == DaoJuClickAX && j == DaoJuClickAY) {
                                 go.transform.DOShakeScale(0.3f, Vector3.one * 0.3f, 10, 90);
                             }
