@@ -156,8 +156,8 @@ public class CreateItem : MonoBehaviour
         // Counts the slots that were saved as empty; any non-zero count tells GameManager the slot
         // set is incomplete.
         int emptyRowCount = 0;
-        // Starts true so pairs turn on their rotate panel; a restored single sets it false, and it
-        // then stays false for the rest of this call.
+        // Starts true so pairs turn on their rotate panel; a restored single sets it false, and
+        // each later slot sets it true again before it is read.
         bool isFalse = true;
         // Looked up every time because a resume can happen before any random deal has cached the
         // panel.
@@ -202,9 +202,6 @@ public class CreateItem : MonoBehaviour
                 }
                 break;
             case 2:
-                // Set false before any row is read, so in this mode slot 1 never turns on its
-                // rotate panel while restoring.
-                isFalse = false;
                 // A flag of 0 means the slot held pieces; any other value means the slot was empty
                 // when saved.
                 if (GamePref.sInstance.BlockIsItemArray1 == 0)
@@ -215,6 +212,7 @@ public class CreateItem : MonoBehaviour
                         {
                             case 0:
                                 CreateItem创建棋子(1, 1, int.Parse(GamePref.sInstance.BlockItemArray1.Substring(i, 1)));
+                                isFalse = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 1, int.Parse(GamePref.sInstance.BlockItemArray1.Substring(i, 1)));
@@ -243,6 +241,7 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.BlockIsItemArray2 == 0)
                 {
+                    isFalse = true;
                     for (int i = 0; i < GamePref.sInstance.BlockItemArray2.Length; i++)
                     {
                         switch (GamePref.sInstance.BlockItemArray形状2)
@@ -276,6 +275,7 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.BlockIsItemArray3 == 0)
                 {
+                    isFalse = true;
                     for (int i = 0; i < GamePref.sInstance.BlockItemArray3.Length; i++)
                     {
                         switch (GamePref.sInstance.BlockItemArray形状3)
@@ -353,6 +353,7 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.BombIsItemArray2 == 0)
                 {
+                    isFalse = true;
                     for (int i = 0; i < GamePref.sInstance.BombItemArray2.Length; i++)
                     {
                         switch (GamePref.sInstance.BombItemArray形状2)
@@ -386,6 +387,7 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.BombIsItemArray3 == 0)
                 {
+                    isFalse = true;
                     for (int i = 0; i < GamePref.sInstance.BombItemArray3.Length; i++)
                     {
                         switch (GamePref.sInstance.BombItemArray形状3)
@@ -489,6 +491,7 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.LBlockIsItemArray2 == 0)
                 {
+                    isFalse = true;
                     for (int i = 0; i < GamePref.sInstance.LBlockItemArray2.Length; i++)
                     {
                         switch (GamePref.sInstance.LBlockItemArray形状2)
@@ -522,6 +525,7 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.LBlockIsItemArray3 == 0)
                 {
+                    isFalse = true;
                     for (int i = 0; i < GamePref.sInstance.LBlockItemArray3.Length; i++)
                     {
                         switch (GamePref.sInstance.LBlockItemArray形状3)
@@ -595,6 +599,7 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.LBombIsItemArray2 == 0)
                 {
+                    isFalse = true;
                     for (int i = 0; i < GamePref.sInstance.LBombItemArray2.Length; i++)
                     {
                         switch (GamePref.sInstance.LBombItemArray形状2)
@@ -628,6 +633,7 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.LBombIsItemArray3 == 0)
                 {
+                    isFalse = true;
                     for (int i = 0; i < GamePref.sInstance.LBombItemArray3.Length; i++)
                     {
                         switch (GamePref.sInstance.LBombItemArray形状3)

@@ -205,6 +205,30 @@ public class BoardTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
+    // CreateItem.HuanYuanItem还原棋子: a resumed pair lacked the rotate ring a dealt pair shows, in
+    // blocks mode always and in bomb mode once slot 1 held a single.
+    [Theory]
+    [InlineData(2, "Block")]
+    [InlineData(3, "Bomb")]
+    public void J9_ResumedPairsShowTheirRotateRing(int mode, string name)
+    {
+        string empty = string.Concat(Enumerable.Range(0, 81).Select(n => n / 9 % 8 == 0 || n % 9 % 8 == 0 ? '9' : '0'));
+        Start();
+        Pref.GameMode游戏模式 = mode;
+        Pref.BlockMode4指引 = Pref.BombMode4指引 = 1;
+        foreach (string array in new[] { "Darray", "Carray", "Zarray" }) PlayerPrefs.SetString(name + "Mode" + array, empty);
+        string[] tray = { "1", "23", "45" };
+        for (int i = 1; i <= 3; i++)
+        {
+            PlayerPrefs.SetString(name + "ItemArray" + i, tray[i - 1]);
+            PlayerPrefs.SetInt(name + "ItemArray形状" + i, i == 1 ? 0 : 1);
+            PlayerPrefs.SetInt(name + "IsItemArray" + i, 0);
+        }
+        Run("load Game", "wait 0.2");
+        Assert.Equal(new[] { false, true, true }, new[] { 1, 2, 3 }.Select(i => Find("/Canvas/BG/RotateImg" + i + "Panel").activeSelf));
+        Assert.Empty(EngineHost.Errors);
+    }
+
     [Fact]
     public void J20_GameOverButtons_ShareMoreAppsAndContinueAfterARewardAd()
     {
