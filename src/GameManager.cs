@@ -1366,11 +1366,6 @@ public class GameManager : MonoBehaviour {
             for (int ii = 0; ii < 7; ii++) {                
                 // Index 3 is the centre cell (i, j).
                 if (darray[pos1[ii], pos2[ii]] != 0 && darray[pos1[ii], pos2[ii]] != 12 || (ii == 3)) {
-                    // On the hex board a bomb can be counted here and again below through its
-                    // BoomItem component.
-                    if (darray[pos1[ii], pos2[ii]] == 2) {
-                        bombList炸弹消除.Add(1);
-                    }
                     if (ii == 3) {
                         Vector3 pos = GameObject.Find(string.Format("slot{0}", (pos1[ii] * arrayY + pos2[ii]))).transform.position;
                         GameObject gogj = GamePool.M消除(this);
@@ -1378,6 +1373,7 @@ public class GameManager : MonoBehaviour {
                         gogj.ddexSetLayer把父Layer赋给本对象及其子孙();
                         gogj.transform.localScale = Vector3.one;
                         gogj.transform.position = new Vector3(pos.x, pos.y, -5);
+                        Destroy(gogj.gameObject, 3f);
                     }
                     else {
                         mListM合成周围的棋子数.Add(this.carray[pos1[ii], pos2[ii]]);
@@ -1591,8 +1587,8 @@ public class GameManager : MonoBehaviour {
                 StartCoroutine(Des删除相同的棋子(zhangAiPos障碍自行消除位置X[i], zhangAiPos障碍自行消除位置Y[i]));
                 yield return new WaitForSeconds(1.5f);
             }
-            // The lists are cleared inside the last iteration, so the check after the loop then
-            // also sees a count of 0. Both blocks can run in the same call.
+            // The lists are cleared inside the last iteration, which then ends the call, so the
+            // block after the loop runs only when the lists were empty from the start.
             if (i == zhangAiPos障碍自行消除位置X.Count - 1) {
                 if (count相同数字的个数 >= 3) {                  
                     yield return new WaitForSeconds(1.5f);
@@ -1616,6 +1612,7 @@ public class GameManager : MonoBehaviour {
                 this.zhangAiPos障碍自行消除位置X.Clear();
                 this.zhangAiPos障碍自行消除位置Y.Clear();
                 this.zhangAiPos障碍自行消除位置C.Clear();
+                yield break;
             }
 
         }
@@ -1715,7 +1712,7 @@ public class GameManager : MonoBehaviour {
         }
 
         
-        CreateItem.Instance.isCreateOne是否不只能产生一个棋子 = isCheck;
+        CreateItem.Instance.isCreateOne是否不只能产生一个棋子 = xnum > 0;
         // Classic mode refills after every placement. Other modes refill only on the third
         // placement.
         if (SlotPanel.Instance.isClassic) {
@@ -2463,8 +2460,7 @@ public class GameManager : MonoBehaviour {
         bestScoreText.text = bestscore撤销前.ToString();
         this.zhangAiIndex = zalist生成障碍随机数撤销前;
         this.bombIndex = zalist生成炸弹随机数撤销前;
-        // The item counter is restored only inside the item rebuild above, when an item existed in
-        // the snapshot.
+        this.wupinIndex = zalist生成物品随机数撤销前;
         DontDestroy.Instance.ArrayCunChu棋盘存储();
     }
 

@@ -226,6 +226,7 @@ public class ChallengeTests : Play
         }
         if (failKind == 1)
         {
+            UnityEngine.Random.InitState(1);   // the deals after the continue rest on no earlier draw
             PlayUntilOver();
             Assert.False(DontDestroy.Instance.is失败);
             Assert.Equal(1, DontDestroy.Instance.gg过关);
