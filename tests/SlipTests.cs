@@ -73,19 +73,26 @@ public class SlipTests : Play
 
     // CreateBoom.ZhangAi不重复: an obstacle picked on the bottom row looked at a window that ran
     // past the board, and the clamped counter never reached its end: the game froze. The turn
-    // runs on its own thread, so a freeze fails the test.
-    [Fact]
-    public void ObstacleOnTheBottomRowAppearsWithoutFreezing()
+    // runs on its own thread, so a freeze fails the test. Hexagon board: 11 x 17, cells where
+    // row + column is odd, the 2 in its bottom right corner.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ObstacleOnTheBottomRowAppearsWithoutFreezing(bool hex)
     {
-        Game(2, () =>
+        int r = hex ? 9 : 7, c = hex ? 14 : 4, cols = hex ? 17 : 9;
+        Game(hex ? 6 : 2, () =>
         {
-            P.BlockModeDarray = Board((r, c) => r == 7 && c == 4 ? 1 : 0);
-            P.BlockModeCarray = Board((r, c) => r == 7 && c == 4 ? 2 : 0);
-            SavedTray("Block", ("7", 0), ("7", 0), ("7", 0));
+            P.IsLOrS判断当前是六边形还是四边形 = hex ? 1 : 0;
+            string d = hex ? string.Concat(Enumerable.Range(0, 187).Select(n => n / 17 % 10 == 0 || n % 17 < 2 || n % 17 > 14 || (n / 17 + n % 17) % 2 == 0 ? '9' : n == r * 17 + c ? '1' : '0'))
+                : Board((i, j) => i == r && j == c ? 1 : 0);
+            PlayerPrefs.SetString((hex ? "L" : "") + "BlockModeDarray", d);
+            PlayerPrefs.SetString((hex ? "L" : "") + "BlockModeCarray", d.Replace('9', '0').Replace('1', '2'));
+            SavedTray(hex ? "LBlock" : "Block", ("7", 0), ("7", 0), ("7", 0));
         });
-        Run("drag /Canvas/BG/ItemPanel/111 /Canvas/BG/slot10", "wait 2");
-        // Turn 2 brings the first obstacle; the 2 on row 7 is the only piece it may take.
-        var turn = new Thread(() => Run("drag /Canvas/BG/ItemPanel/211 /Canvas/BG/slot16", "wait 2")) { IsBackground = true };
+        Run("drag /Canvas/BG/ItemPanel/111 /Canvas/BG/slot" + (cols + 1 + (hex ? 1 : 0)), "wait 2");
+        // Turn 2 brings the first obstacle; the 2 on the bottom row is the only piece it may take.
+        var turn = new Thread(() => Run("drag /Canvas/BG/ItemPanel/211 /Canvas/BG/slot" + (hex ? 21 : 16), "wait 2")) { IsBackground = true };
         turn.Start();
         bool ended = turn.Join(TimeSpan.FromSeconds(20));
         if (!ended)
@@ -94,7 +101,7 @@ public class SlipTests : Play
             turn.Join(TimeSpan.FromSeconds(5));
         }
         Assert.True(ended, "the obstacle scan froze");
-        Assert.Equal(new[] { 3, 1 }, new[] { GM.darray[7, 4], GM.zarray[7, 4] });
+        Assert.Equal(new[] { 3, 1 }, new[] { GM.darray[r, c], GM.zarray[r, c] });
         Assert.Empty(EngineHost.Errors);
     }
 
