@@ -618,6 +618,9 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                     }
                 }
             }
+            // The tap is handled: a later press that is ignored (a merge running, the slot
+            // locked) must not end as a tap again.
+            isClickDown = false;
         }
         if (isDrag)
         {

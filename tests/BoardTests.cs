@@ -138,6 +138,28 @@ public class BoardTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
+    // Item.ClickUp松开: a tap left isClickDown set, so a later press ignored while a merge runs
+    // still ended as a tap and took the unapplied lift nudge off the piece at rest.
+    [Fact]
+    public void J5_APressIgnoredDuringAMergeLeavesATappedPieceInPlace()
+    {
+        Start();
+        Pref.GameMode游戏模式 = 3;
+        Pref.BombMode4指引 = 1;
+        // Bomb mode's three-slot tray: a 2 for the two 2s at (4, 3) and (4, 4), and two 1s.
+        string board = string.Concat(Enumerable.Range(0, 81).Select(n => n / 9 % 8 == 0 || n % 9 % 8 == 0 ? 9 : n == 39 || n == 40 ? 1 : 0));
+        Pref.BombModeDarray = board;
+        Pref.BombModeCarray = board.Replace('9', '0').Replace('1', '2');
+        Pref.BombModeZarray = board.Replace('9', '0').Replace('1', '0');
+        Pref.BombItemArray1 = "2"; Pref.BombItemArray2 = "1"; Pref.BombItemArray3 = "1";
+        Run("load Game", "wait 0.2", "tap 211", "wait 0.2");
+        Vector2 home = Find("211").GetComponent<RectTransform>().anchoredPosition;
+        Run("drag 111 /Canvas/BG/slot41", "tap 211", "wait 3");
+        Assert.Equal(3, GM.carray[4, 5]);
+        Assert.Equal(home, Find("211").GetComponent<RectTransform>().anchoredPosition);
+        Assert.Empty(EngineHost.Errors);
+    }
+
     [Fact]
     public void J8_BoardFull_NoMorePlaceThenGameOverWithScoreBestAndCoins()
     {
