@@ -206,7 +206,6 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
     {
         if (GamePref.sInstance.IsTouch正在融合中 == 0 && isClickDown && DontDestroy.Instance.isYunXu是否允许被拖拽方法(aOne) && !DontDestroy.Instance.IsHui回到原来位置)
         {
-            isDrag = true;
             Vector2 posOffset = eventData.position;
             Vector2 localPos = new Vector2();
             bool isRect = RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas, posOffset, eventData.enterEventCamera, out localPos);
@@ -218,6 +217,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
             // isIndexDrag keeps it following until release.
             if (muX >= 60 || muY >= 60 || isIndexDrag)
             {
+                isDrag = true;
                 // Hides the rotate hint while dragging and remembers to show it again on release.
                 if (rotateImagGo.gameObject.activeSelf)
                 {
