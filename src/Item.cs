@@ -944,7 +944,9 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
 
         if (go != null)
         {
-            StartCoroutine(ItemLizi棋子粒子效果(go));
+            // Run by GameManager: this component is destroyed below, which would stop the
+            // coroutine before the effect's shrink step.
+            GameManager.Instance.StartCoroutine(ItemLizi棋子粒子效果(go));
             // Renamed so sibling lookups by the three-digit name no longer find it.
             this.name = "item";
 
