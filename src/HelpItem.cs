@@ -192,12 +192,13 @@ public class HelpItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoint
                 }
                 // Each tap moves both pieces a quarter turn in the square layout around (ax, ay)
                 // at radius 0.56. Level left goes to top, level right to bottom, above goes right,
-                // below goes left. Every move is appended to this piece's single sequence, so the
-                // two 0.1 s moves run one after the other.
+                // below goes left. Each piece's move gets a new sequence, as in Item, so the two
+                // 0.1 s moves run together.
                 for (int i = 1; i < 3; i++)
                 {
                     GameObject item;
                     item  = GameObject.Find($"item{i}");
+                    Sequence seq = DOTween.Sequence();
                     if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0)
                     {
                         // The 0.01 tolerance treats a piece as level with the centre despite float
@@ -331,7 +332,7 @@ public class HelpItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoint
                         }
                     }
                     // The coroutine runs on each piece but reads the piece's position only after
-                    // 0.1 s. That is when the first appended move has ended.
+                    // 0.1 s. That is when its move has ended.
                     StartCoroutine(item.transform.GetComponent<HelpItem>().localpos当前位置());
 
                 }
