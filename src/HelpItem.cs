@@ -410,7 +410,7 @@ public class HelpItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoint
                     if (go != null)
                     {
                         go = GameObject.Find(spName);
-                        go.transform.GetComponent<RectTransform>().anchoredPosition = go.transform.GetComponent<HelpItem>().localPos;
+                        go.transform.localPosition = go.transform.GetComponent<HelpItem>().localPos;
                         go.transform.GetComponent<HelpItem>().ItemShakeAnim();
                         go.transform.localScale = Vector3.one;
                     }
@@ -426,7 +426,7 @@ public class HelpItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoint
                 if (go != null)
                 {
                     go = GameObject.Find(spName);
-                    go.transform.GetComponent<RectTransform>().anchoredPosition = go.transform.GetComponent<HelpItem>().localPos;
+                    go.transform.localPosition = go.transform.GetComponent<HelpItem>().localPos;
                     go.transform.GetComponent<HelpItem>().ItemShakeAnim();
                     go.transform.localScale = Vector3.one;
                 }
