@@ -206,7 +206,6 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
     {
         if (GamePref.sInstance.IsTouch正在融合中 == 0 && isClickDown && DontDestroy.Instance.isYunXu是否允许被拖拽方法(aOne) && !DontDestroy.Instance.IsHui回到原来位置)
         {
-            isDrag = true;
             Vector2 posOffset = eventData.position;
             Vector2 localPos = new Vector2();
             bool isRect = RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas, posOffset, eventData.enterEventCamera, out localPos);
@@ -218,6 +217,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
             // isIndexDrag keeps it following until release.
             if (muX >= 60 || muY >= 60 || isIndexDrag)
             {
+                isDrag = true;
                 // Hides the rotate hint while dragging and remembers to show it again on release.
                 if (rotateImagGo.gameObject.activeSelf)
                 {
@@ -618,6 +618,9 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                     }
                 }
             }
+            // The tap is handled: a later press that is ignored (a merge running, the slot
+            // locked) must not end as a tap again.
+            isClickDown = false;
         }
         if (isDrag)
         {
@@ -941,7 +944,9 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
 
         if (go != null)
         {
-            StartCoroutine(ItemLizi棋子粒子效果(go));
+            // Run by GameManager: this component is destroyed below, which would stop the
+            // coroutine before the effect's shrink step.
+            GameManager.Instance.StartCoroutine(ItemLizi棋子粒子效果(go));
             // Renamed so sibling lookups by the three-digit name no longer find it.
             this.name = "item";
 
