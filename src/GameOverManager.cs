@@ -516,7 +516,7 @@ public class GameOverManager : MonoBehaviour
             // win unlocks at most one world.
             if (GamePref.sInstance.UnLock解锁模式.Substring(1, 1) == "0")
             {
-                if (Sum + DontDestroy.Instance.gg过关 >= GamePref.sInstance.GQ星球星星价格1)
+                if (Sum + Replace解锁版(GQ星星数, DontDestroy.Instance.gg过关) >= GamePref.sInstance.GQ星球星星价格1)
                 {
                     // The flag string is rebuilt around the changed character, so it must stay at
                     // least three characters long or Substring throws.
@@ -530,7 +530,7 @@ public class GameOverManager : MonoBehaviour
             {
                 if (GamePref.sInstance.UnLock解锁模式.Substring(2, 1) == "0")
                 {
-                    if (Sum + DontDestroy.Instance.gg过关 >= GamePref.sInstance.GQ星球星星价格2)
+                    if (Sum + Replace解锁版(GQ星星数, DontDestroy.Instance.gg过关) >= GamePref.sInstance.GQ星球星星价格2)
                     {
                         GamePref.sInstance.UnLock解锁模式 = GamePref.sInstance.UnLock解锁模式.Substring(0, 2) + "1";
                         isUnlock = true;
@@ -553,9 +553,8 @@ public class GameOverManager : MonoBehaviour
 
             if (GamePref.sInstance.LUnLock解锁模式.Substring(1, 1) == "0")
             {
-                // The hexagon branch adds only the gain from Replace解锁版, while the square branch
-                // adds the full gg过关, so in the square branch stars on a replayed level can be
-                // counted on top of the digit already in Sum.
+                // As in the square branch, only the gain from Replace解锁版 is added, so stars on a
+                // replayed level are not counted on top of the digit already in Sum.
                 if (Sum + Replace解锁版(GQ星星数, DontDestroy.Instance.gg过关) >= GamePref.sInstance.LGQ星球星星价格1)
                 {
                     GamePref.sInstance.LUnLock解锁模式 = GamePref.sInstance.LUnLock解锁模式.Substring(0, 1) + "1" +

@@ -176,6 +176,21 @@ public class ChallengeTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
+    // J19 on a replay: level 61, already won with 3 stars (177 stars in all), won again with 3
+    // adds no star toward planet 2's 180, so the planet stays locked.
+    [Fact]
+    public void ReplayedLevelWonAgainCountsNoStarsTwiceTowardThePlanet()
+    {
+        string before = new string('3', 56) + "22113";   // 177 stars over levels 1-61
+        Level(61, before);
+        PlayUntilOver();
+        Assert.Equal(3, DontDestroy.Instance.gg过关);
+        Run("wait 5");
+        Assert.Equal(before + "0", GamePref.sInstance.GQ星星数);
+        Assert.Equal("100", GamePref.sInstance.UnLock解锁模式);
+        Assert.Empty(EngineHost.Errors);
+    }
+
     // J19, GameOverManager.Chongxin重新游戏: retry marked every level a replay, so the newest level
     // lost, retried and won left its planet's open level and Next played it again.
     [Fact]
