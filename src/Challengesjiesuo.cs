@@ -13,6 +13,7 @@ using UnityEngine.EventSystems;
 public class Challengesjiesuo : MonoBehaviour {
 
     private GameObject unLockGameObject;
+    private Sprite unlockSprite星球1;
     private GameObject panel遮罩;
     private int buyPrice购买价格数组;
     private Transform panel星球;
@@ -52,6 +53,7 @@ public class Challengesjiesuo : MonoBehaviour {
 	void Start () {
 
         unLockGameObject = GameObject.Find("/Canvas/BG/UnlockPanel");
+        unlockSprite星球1 = unLockGameObject.transform.GetChild(1).GetComponent<Image>().sprite;
         panel遮罩 = GameObject.Find("/Canvas/BG/Panel遮罩");
         panel星球 = GameObject.Find("/Canvas/BG/panel星球").transform;
         // A duration of 0 places the panel on planet 1 at once. With screenScale 1 that is x =
@@ -163,12 +165,13 @@ public class Challengesjiesuo : MonoBehaviour {
         if (index == 1)
         {
             buyText.text = "300";
+            unLockGameObject.transform.GetChild(1).GetComponent<Image>().sprite = unlockSprite星球1;
         }
         else if (index == 0)
         {
             buyText.text = "400";
-            // Child 1 of the unlock panel shows the planet art. Planet 1 keeps the sprite set in
-            // the scene.
+            // Child 1 of the unlock panel shows the planet art. Planet 1 gets back the sprite set
+            // in the scene, kept in Start.
             unLockGameObject.transform.GetChild(1).GetComponent<Image>().sprite = RENLAVO.DDResourcesDD.Load<Sprite>("UIImage/p10-02-03");
         }
         else if (index == -1)
@@ -361,7 +364,7 @@ public class Challengesjiesuo : MonoBehaviour {
         if (index == 1)
         {
             currentXing当前星星数.text = currentXingNum1.ToString();
-            buyXingText.text = "180";
+            buyXingText.text = "300";
             mubiaoXing总星星数.text = "240";
             btn.gameObject.SetActive(true);
         }

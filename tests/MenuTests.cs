@@ -266,6 +266,21 @@ public class MenuTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
+    // Planet 1 locked (an unlock string "000") shows the 300 coins that its unlock charges.
+    [Fact]
+    public void LockedPlanet1ShowsThePriceItCharges()
+    {
+        P.UnLock解锁模式 = "000";
+        StartPlanets(300);
+        Assert.Equal("300", Label("/Canvas/BG/BuyPanel/unlockBuyBtn金币/Text"));
+        Run("press Challengesjiesuo.ClickBuyBtn点击购买", "wait 1");
+        Assert.Equal("300", Label("/Canvas/BG/UnlockPanel/coinImage/coinText"));
+        Run("press Challengesjiesuo.CoinBuyBtn金币购买");
+        Assert.Equal(0, P.Coin金币数);
+        Assert.Equal("100", P.UnLock解锁模式);
+        Assert.Empty(EngineHost.Errors);
+    }
+
     [Fact]
     public void PlanetWithTooFewCoinsOpensTheShopAndStaysLocked()
     {
