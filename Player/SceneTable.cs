@@ -271,6 +271,6 @@ public static class SceneTable
         }
 
         // In no scene: prefab scripts (NewItem, ZhangAiItem, SlotShadow), _DDiPhoneBangSwitch
-        // (nothing places it), and DaoJuxuliezhen (its Update never returns).
+        // (nothing places it), and DaoJuxuliezhen (nothing says which object carries it).
     }
 }

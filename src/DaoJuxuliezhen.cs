@@ -21,9 +21,10 @@ public class DaoJuxuliezhen : MonoBehaviour
 	public void Slot发光()
     {
         iswhile = true;
-        while (iswhile)
+        if (iswhile)
         {
-            // Loads sprite frames 1 to 16 in turn from "UIImage/xuliezhen".
+            // Loads sprite frames 1 to 16 in turn from "UIImage/xuliezhen", once per call; Update
+            // calls it every frame.
             for (int i = 1; i < 17; i++)
             {
 				img.sprite=RENLAVO.DDResourcesDD.Load<Sprite>("UIImage/xuliezhen/懒人素材 ("+i+")");
