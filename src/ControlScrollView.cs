@@ -8,8 +8,8 @@ using DG.Tweening;
 
 /// <summary>
 /// Level-selection controller: builds five pages of sixteen level buttons for the open planet and
-/// board shape, scrolls to the page of the latest starred level and makes the button after it
-/// bounce.
+/// board shape, scrolls to the page of the level after the latest starred one and makes that
+/// button bounce.
 /// </summary>
 public class ControlScrollView : MonoBehaviour
 {
@@ -143,9 +143,11 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.GQ星星数.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        // The cast runs after integer division, so the floor is a no-op. For
-                        // example, index 20 / 16 gives page 1.
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数.Length - 1 - i) / 16));
+                        // The page of the bouncing next level, whose index is this one's + 1. The
+                        // cast runs after integer division, so the floor is a no-op. For example,
+                        // level 16 (index 15) gives 16 / 16 = page 1, where level 17 sits; level
+                        // 80 gives page 5, which DDPageView keeps at its last page, 4.
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数.Length - 1 - i + 1) / 16));
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -162,8 +164,8 @@ public class ControlScrollView : MonoBehaviour
                         }
                         isCurrent是否是当前页面 = false;
                         // Subtracts this planet's offset of 80 so the page index is local. For
-                        // example, index 100 gives (100 - 80) / 16 = page 1.
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数解锁星球2.Length - 1 - i - 80) / 16));
+                        // example, level 100 gives (100 - 80) / 16 = page 1.
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数解锁星球2.Length - 1 - i + 1 - 80) / 16));
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -185,7 +187,7 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.GQ星星数解锁星球3.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数解锁星球3.Length - 1 - i - 160) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数解锁星球3.Length - 1 - i + 1 - 160) / 16));
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -209,7 +211,7 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.LGQ星星数.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数.Length - 1 - i) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数.Length - 1 - i + 1) / 16));
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -225,7 +227,7 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.LGQ星星数解锁星球2.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数解锁星球2.Length - 1 - i - 80) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数解锁星球2.Length - 1 - i + 1 - 80) / 16));
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -245,7 +247,7 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.LGQ星星数解锁星球3.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数解锁星球3.Length - 1 - i - 160) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数解锁星球3.Length - 1 - i + 1 - 160) / 16));
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
