@@ -20,8 +20,8 @@ public class DaoJuCheXiaoTrigger : MonoBehaviour
             Debug.Log("123"); 
             var eulerAngles = transform.parent.transform.rotation;
             RENLAVO.DDLog.Log(eulerAngles);
-            // Changes the quaternion's z component directly, not an Euler angle.
-            eulerAngles.z = 30;
+            // Tilts the Euler z angle to 30 degrees, keeping x and y.
+            eulerAngles = Quaternion.Euler(eulerAngles.eulerAngles.x, eulerAngles.eulerAngles.y, 30);
             transform.parent.transform.DORotateQuaternion(eulerAngles, 1f);
         }
     }

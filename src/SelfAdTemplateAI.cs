@@ -114,7 +114,7 @@ public class SelfAdTemplateAI : MonoBehaviour
             {
                 // On a read error the caller is told no download happened and the stored state is
                 // cleared.
-                aBonusAction(false);
+                aBonusAction?.Invoke(false);
                 sTargetUrl = null;
                 sBonusAction = null;
                 return;
@@ -125,12 +125,12 @@ public class SelfAdTemplateAI : MonoBehaviour
             if (!texture)
             {
                 RENLAVO.DDLog.Log("图片错误", fulleJpgPath);
-                aBonusAction(false);
+                aBonusAction?.Invoke(false);
                 return;
             }
 
-            // Pivot is the texture centre; for a 1024x768 image the pivot is (512, 384).
-            sSpriteBG = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(texture.width * 0.5f, texture.height * 0.5f));
+            // Pivot is the texture centre, given as a fraction of the sprite's size.
+            sSpriteBG = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 
             GameObject aGameObjectTemplate = RENLAVO.DDResourcesDD.Load("SelfAdTemplate") as GameObject;
             GameObject allObj = GameObject.Instantiate(aGameObjectTemplate);

@@ -10,21 +10,23 @@ using System.Collections.Generic;
 public class ShopDaoJu : MonoBehaviour
 {
     private float ax, ay, az, ax1, ay1, az1, t;
+    private IEnumerator timer;
 
     void Start()
     {
         ShopPropAnimation();
-        StartCoroutine(PropAnimationTimer());
+        StartCoroutine(timer = PropAnimationTimer());
     }
 
     /// <summary>
-    /// Each call starts another timer coroutine without stopping the previous one, so calling it
-    /// repeatedly stacks loops that all replay the animation every 3s.
+    /// Each call stops the previous timer coroutine and starts a new one, so one loop replays the
+    /// animation every 3s.
     /// </summary>
     public void PropSetActive()
     {
         ShopPropAnimation();
-        StartCoroutine(PropAnimationTimer());
+        if (timer != null) StopCoroutine(timer);
+        StartCoroutine(timer = PropAnimationTimer());
     }
 
     IEnumerator PropAnimationTimer()
