@@ -68,6 +68,52 @@ public class FrameworkTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
+    // A Vungle reward video watched to the end pays, though the viewer never taps its call to action.
+    [Fact]
+    public void VungleRewardVideoWatchedToTheEndPaysWithoutAClick()
+    {
+        Start();
+        Run("wait 3");
+        bool? paid = null;
+        _DDVungleVideoAD.sInstance.RewardAdShow(ok => paid = ok);
+        Run("wait 1");
+        Assert.True(paid);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    // The ad server is out of reach at start, so the self ad is picked from the list an earlier
+    // launch cached (five ads, only the fifth's image on disk). The server's list of three comes
+    // with the retry; the ad shown then is picked again from it, with an image it downloaded.
+    [Fact]
+    public void SelfAdPickedBeforeTheListChangesIsPickedAgainFromTheNewList()
+    {
+        var cache = new DDIni();
+        cache.SetValue("count", 5);
+        for (int i = 0; i < 5; i++)
+        {
+            cache.SetValue("item_" + i, "sorted_order", i);
+            cache.SetValue("item_" + i, "numid", (101 + i).ToString());
+            cache.SetValue("item_" + i, "caching", i == 4);
+        }
+        cache.WriteToSaveDir("AdV2CachingANDROID.ini");
+        DDFile.writeToSavePath("adv2_android_105.jpg", new byte[] { 1, 2, 3 });
+        WWW.HostMap["ads.example"] = "127.0.0.1:1";   // nothing listens there
+        try
+        {
+            Start("AdIapDemoAI");
+            Run("tap /Canvas/TAll", "press AdIapDemoAI.RewardAdOnIsReady");
+        }
+        finally
+        {
+            WWW.HostMap.Remove("ads.example");
+        }
+        Run("wait 11", "press AdIapDemoAI.RewardAdOnShow", "wait 0.5");
+        SelfAdTemplateAI ad = UnityEngine.Object.FindObjectOfType<SelfAdTemplateAI>();
+        Assert.NotNull(ad);
+        Assert.Equal(File.ReadAllBytes(DDFile.getWritablePath("adv2_android_101.jpg")), ad.mBgImage.sprite.texture.bytes);
+        Assert.Empty(EngineHost.Errors);
+    }
+
     [Fact]
     public void PageAdsAskForARatingOnTheFourthThenShowAfterThirtySeconds()
     {
@@ -460,6 +506,9 @@ public class FrameworkTests : Play
         Assert.Equal(popup1, cam.depth);
         Assert.Equal(-1000f, a.transform.localPosition.z);
         Assert.Equal(0f, cam.transform.localPosition.z);
+        // The Basics scene's canvas (its one object) has no camera under it: it still takes the next.
+        DDLayerMask.SetPopupSceneLayer(Find("/Basics").scene);
+        Assert.Equal(LayerMask.NameToLayer("POPUP2"), Find("/Basics").layer);
 
         Assert.Equal("List<System.Int32> = {1,2,3}", new List<int> { 1, 2, 3 }.ddexToString());
         Assert.Equal("List<System.String> = {}", new List<string>().ddexToString());
@@ -488,6 +537,9 @@ public class FrameworkTests : Play
         int mark = Debug.Lines.Count;
         Run("wait 30", "push Pause", "wait 1");
         Assert.Equal(adAfter30s, LinesSince(mark).Any(l => l.Contains("shown") || l.Contains("self_ad")));
+        bool? answered = null;   // a caller that waits hears no at once: no-ads bought, or an ad within 30 s
+        DDAd.sInstance.PageAdShow(ok => answered = ok);
+        Assert.False(answered);
         Assert.Empty(EngineHost.Errors);
     }
 

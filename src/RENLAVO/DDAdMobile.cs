@@ -449,8 +449,8 @@ public class DDAdMobile : DDAd
         return false;
     }
     /// <summary>
-    /// Page ads are suppressed until the rate countdown hits zero. Once true, the flag is latched
-    /// for the session.
+    /// Page ads are suppressed until the rate countdown hits zero or this version is marked rated.
+    /// Once true, the flag is latched for the session.
     /// </summary>
     bool __NeedPageAdForFirstRun()
     {
@@ -460,7 +460,7 @@ public class DDAdMobile : DDAd
         }
         if(PlayerPrefs.HasKey("DDAdMobile_LastRate_Version")
             && PlayerPrefs.GetString("DDAdMobile_LastRate_Version")== Application.version
-            && !PlayerPrefs.HasKey("DDAdMobile_NeedRate")
+            && PlayerPrefs.HasKey("DDAdMobile_NeedRate")
             && PlayerPrefs.GetInt ("DDAdMobile_NeedRate") ==1 )
         {
             __myNeedPageAd = true;
@@ -500,6 +500,10 @@ public class DDAdMobile : DDAd
         DebugLog();
         if (DDAd.sInstance.IsNoAd())
         {
+            if (aBonusAction != null)
+            {
+                aBonusAction(false);
+            }
             return;
         }
         if (!__NeedPageAdForFirstRun())

@@ -287,6 +287,10 @@ namespace RENLAVO
 		{ 
 			
 			if(DDAd.sInstance.IsNoAd()){ 
+				if(aBonusAction != null)
+				{
+					aBonusAction(false);
+				}
 				return;
 			}
 			

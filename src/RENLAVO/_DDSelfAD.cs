@@ -250,6 +250,9 @@ namespace RENLAVO
                 }
             }
             mAdIDSList = newAdIDSList;
+            // 新列表: 旧的选中下标不再有效, 重新选
+            mLastPickIndex = -1;
+            mIsAdReady = false;
 
             SaveAdCaching();
 

@@ -212,8 +212,11 @@ namespace RENLAVO
 
 					// The camera renders only its own layer, and a higher layer index gives a
 					// higher depth, so later popups draw on top.
-					cams[0].cullingMask = 1 << getLayerMask(layer);
-					cams[0].depth = getLayerMask(layer);
+					if (cams.Length > 0)
+					{
+						cams[0].cullingMask = 1 << getLayerMask(layer);
+						cams[0].depth = getLayerMask(layer);
+					}
 				}
 			}
 

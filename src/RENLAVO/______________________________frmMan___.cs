@@ -195,7 +195,7 @@ namespace RENLAVO
 
     /// <summary>
     /// Rewarded video version of the page ad; it follows the same flow on the reward placement, and
-    /// the callback receives args.WasCallToActionClicked as its bool.
+    /// the callback receives args.IsCompletedView (the video watched to the end) as its bool.
     /// </summary>
     public class _DDVungleVideoAD: IDDAdReward
     {
@@ -222,7 +222,7 @@ namespace RENLAVO
                 {
                     if (mBonusAction != null)   //复位动作
                     {
-                        mBonusAction(args.WasCallToActionClicked);
+                        mBonusAction(args.IsCompletedView);
                         mBonusAction = null;
                     }
 
