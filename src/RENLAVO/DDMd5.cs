@@ -15,9 +15,12 @@ public class DDMd5
     public static string ComputeMd5LowerCase(byte[] data)
     {
         StringBuilder sb = new StringBuilder();
-        MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-        // MD5 always gives 16 bytes, so the result is always 32 lowercase hex characters.
-        byte[] hash = md5.ComputeHash(data);
+        byte[] hash;
+        using (MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider())
+        {
+            // MD5 always gives 16 bytes, so the result is always 32 lowercase hex characters.
+            hash = md5.ComputeHash(data);
+        }
         sb.Remove(0, sb.Length);
         // Loop through each byte of the hashed data 
         for (int i = 0; i < hash.Length; i++)

@@ -46,6 +46,11 @@ namespace RENLAVO
                 }
             };
 
+            mBannerView.OnAdLoaded += (object sender, System.EventArgs e) =>
+            {
+                mFailedTimes = 0;
+            };
+
             mBannerView.OnAdLeavingApplication += (object sender, System.EventArgs e) =>
             {
                 DDGAv4Init.sInstance.LogEvent("banner", "click", "click", 0);

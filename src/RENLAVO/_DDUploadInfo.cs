@@ -47,7 +47,7 @@ namespace RENLAVO
             System.DateTime local = System.DateTime.Now;
             System.DateTime zero = System.DateTime.UtcNow;
 
-            return (int)((local - zero).TotalMinutes + 0.5);
+            return (int)System.Math.Round((local - zero).TotalMinutes);
         }
 
         public static string GetLocalTime()

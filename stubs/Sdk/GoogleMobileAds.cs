@@ -54,6 +54,7 @@ namespace GoogleMobileAds.Api
         string mAdUnitId;
         AdPosition mPosition;
 
+        public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdLeavingApplication;
 
