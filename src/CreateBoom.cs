@@ -225,6 +225,12 @@ public class CreateBoom : MonoBehaviour
         // Unlike the bomb routine, the wait and sound come before the scan.
         DaoJuManager.Instance.StopCX撤销道具的使用();
         yield return new WaitForSeconds(0.2f);
+        // A bomb made in the same turn uses the same candidate lists until it clears them, so the
+        // scan waits for it.
+        while (darrayList.Count > 0)
+        {
+            yield return null;
+        }
         GamePool.Music块翻转变炸弹变障碍块();
         for (var a = 0; a < arrayX; a++)
         {

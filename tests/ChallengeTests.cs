@@ -118,7 +118,8 @@ public class ChallengeTests : Play
 
     // J18: each kind's target is shown (label and the opening banner) and tracked; reaching it by
     // play wins. The timed level (digit 5) is won inside its 90 s, the 40-block level (8) inside its
-    // blocks. Running out (time, blocks, room) is in the loss test below.
+    // blocks. Level 49 (digit 0) makes bombs and obstacles, at times in the same turn. Running out
+    // (time, blocks, room) is in the loss test below.
     [Theory]
     [InlineData(4, 3, "mubiao目标分/mubiaoscore", "100")]
     [InlineData(3, 1, "mubiao目标分/mubiaoM", "1")]
@@ -126,6 +127,7 @@ public class ChallengeTests : Play
     [InlineData(5, 4, "mubiao目标分/mubiaowupin/mubiaobombText", "3")]
     [InlineData(10, 3, "mubiao目标分/mubiaoscore", "100")]
     [InlineData(17, 2, "Time/blockText", "40")]
+    [InlineData(49, 2, "mubiao目标分/mubiaobomb/mubiaobombText", "3")]
     public void ChallengeLevelShowsItsTargetAndIsWonByPlay(int level, int kind, string label, string shown)
     {
         Level(level, new string('3', level - 1));
