@@ -367,7 +367,7 @@ public class ControlScrollView : MonoBehaviour
                 {
                     // The variable is reassigned to each clone, so every later copy is made from
                     // the previous button rather than the prefab.
-                    pick = (GameObject)Instantiate(pick);
+                    pick = Instantiate(pick);
 
                     pick.transform.SetParent(tran);
                     // 4×4 grid with a 140-unit pitch: x steps from -210 to 210 and y from 250 to

@@ -124,7 +124,7 @@ public class DaoJuManager : MonoBehaviour
                 {
                     GameObject s = GameObject.Find(string.Format("slot{0}", i * GamePref.sInstance.Array数组Y + j));
                     GameObject g = RENLAVO.DDResourcesDD.Load("Prefabs/xuliezhenDaoJu") as GameObject;
-                    g = Instantiate(g) as GameObject;
+                    g = Instantiate(g);
                     g.transform.SetParent(transform);
                     g.ddexSetLayer把父Layer赋给本对象及其子孙();
                     g.transform.localScale = Vector3.one;
@@ -239,7 +239,7 @@ public class DaoJuManager : MonoBehaviour
     {
         // Spawns a hammer over slot (ax, ay).
         GameObject g=RENLAVO.DDResourcesDD.Load("Prefabs/DaoJu单消GO") as GameObject;
-        g = Instantiate(g) as GameObject;
+        g = Instantiate(g);
         g.transform.SetParent(GameObject.Find("Canvas").transform);
         g.ddexSetLayer把父Layer赋给本对象及其子孙();
         // The z scale of 4 differs from the uniform 2 on x and y.
@@ -264,7 +264,7 @@ public class DaoJuManager : MonoBehaviour
         // Child 1 of the slot is treated as the tile sprite.
         GameObject item = GameObject.Find(string.Format("slot{0}", ax * GamePref.sInstance.Array数组Y + ay)).transform.GetChild(1).gameObject;
         GameObject slot = GameObject.Find(string.Format("slot{0}", ax * GamePref.sInstance.Array数组Y + ay));
-        daoju = Instantiate(daoju) as GameObject;
+        daoju = Instantiate(daoju);
         daoju.transform.SetParent(transform);
         daoju.ddexSetLayer把父Layer赋给本对象及其子孙();
         daoju.transform.position = new Vector3(item.transform.position.x, item.transform.position.y - 0.8f, -2);
@@ -353,7 +353,7 @@ public class DaoJuManager : MonoBehaviour
         GameObject panel遮罩 = GameObject.Find("/Canvas/GameObject/panel道具锤子遮罩");
         panel遮罩.SetActive(true);
         GameObject daoju = RENLAVO.DDResourcesDD.Load("Prefabs/NewChuiZi") as GameObject;
-        daoju = Instantiate(daoju) as GameObject;
+        daoju = Instantiate(daoju);
         daoju.transform.SetParent(GameObject.Find("Canvas").transform);
         daoju.ddexSetLayer把父Layer赋给本对象及其子孙();
         daoju.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -576,7 +576,7 @@ public class DaoJuManager : MonoBehaviour
     {
 
         GameObject g = RENLAVO.DDResourcesDD.Load("Prefabs/DaoJuShouZhi") as GameObject;
-        g = Instantiate(g) as GameObject;
+        g = Instantiate(g);
         g.transform.SetParent(transform);
         g.ddexSetLayer把父Layer赋给本对象及其子孙();
         g.transform.localScale = Vector3.one;
@@ -608,7 +608,7 @@ public class DaoJuManager : MonoBehaviour
                 {
                     GameObject s = GameObject.Find(string.Format("slot{0}", i * GamePref.sInstance.Array数组Y + j));
                     GameObject g = RENLAVO.DDResourcesDD.Load("Prefabs/WfgChuiZi"+ chui) as GameObject;
-                    g = Instantiate(g) as GameObject;
+                    g = Instantiate(g);
                     // The glow objects are parented under wfgPanel so the close method can clear
                     // them.
                     g.transform.SetParent(wfgPanel.transform);
