@@ -1,7 +1,6 @@
 using UnityEngine;
 using RENLAVO;
 using System.Collections;
-using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using DG.Tweening;
 

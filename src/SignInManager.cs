@@ -5,10 +5,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using RENLAVO;
 using DG.Tweening;
-using MovementEffects;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Stores;
 
 /// <summary>
 /// Daily sign-in screen. Three boxes drop in and bounce until one is picked; it then shakes, bursts
