@@ -70,9 +70,9 @@ public class DDGAv4Init : MonoBehaviour
             {
                 float nrtTime = mSceneLoadTime[oldScene];
                 mSceneLoadTime.Remove(oldScene);
-                float nnn = Time.realtimeSinceStartup - nrtTime;
+                float sceneSeconds = Time.realtimeSinceStartup - nrtTime;
                 // Rounds the time to the nearest whole second, e.g. 12.6s becomes 13.
-                v4.LogEvent("scene", "unload", oldScene.name, (long)(nnn + 0.5f));
+                v4.LogEvent("scene", "unload", oldScene.name, (long)(sceneSeconds + 0.5f));
             }
             else
             {
