@@ -1,5 +1,5 @@
-// Issue 5's board jobs through the start program: J5 classic game (square and hexagonal), J8 game
-// over in the endless modes, J9 save and resume, J20 the game-over buttons, J21 pause, J28 the
+// The board's jobs through the start program: the classic game (square and hexagonal), game
+// over in the endless modes, save and resume, the game-over buttons, pause, the
 // Game scene's decorations; then rules the jobs rest on.
 using System;
 using System.Collections.Generic;
@@ -79,7 +79,7 @@ public class BoardTests : Play
     // ---------------------------------------------------------------- jobs
 
     [Fact]
-    public void J5_ClassicSquare_BoardBuiltPieceDealtPlacedAndAPieceThatDoesNotFitGoesBack()
+    public void ClassicSquare_BoardBuiltPieceDealtPlacedAndAPieceThatDoesNotFitGoesBack()
     {
         Start();
         Pref.GameMode游戏模式 = 1;
@@ -109,7 +109,7 @@ public class BoardTests : Play
     }
 
     [Fact]
-    public void J5_ClassicHex_TapRotatesAPairWhichThenMergesAndChains()
+    public void ClassicHex_TapRotatesAPairWhichThenMergesAndChains()
     {
         Start();
         // Row 5: 2s at columns 6 and 10; a 3 at (7, 10). The tray pair 2-3 lies across.
@@ -141,7 +141,7 @@ public class BoardTests : Play
     // Item.ClickUp松开: a tap left isClickDown set, so a later press ignored while a merge runs
     // still ended as a tap and took the unapplied lift nudge off the piece at rest.
     [Fact]
-    public void J5_APressIgnoredDuringAMergeLeavesATappedPieceInPlace()
+    public void APressIgnoredDuringAMergeLeavesATappedPieceInPlace()
     {
         Start();
         Pref.GameMode游戏模式 = 3;
@@ -161,7 +161,7 @@ public class BoardTests : Play
     }
 
     [Fact]
-    public void J8_BoardFull_NoMorePlaceThenGameOverWithScoreBestAndCoins()
+    public void BoardFull_NoMorePlaceThenGameOverWithScoreBestAndCoins()
     {
         Pref.Coin金币数 = 10;
         FullBoardGameOver(200, 100);
@@ -179,7 +179,7 @@ public class BoardTests : Play
     // GameManager.Score分数初始化: the shown best started at 0, so a game over before any scoring
     // turn (a saved bomb left at 1 blows on the first placement) showed the score as the best.
     [Fact]
-    public void J8_BombBlowsOnTheFirstPlacement_GameOverShowsTheSavedBest()
+    public void BombBlowsOnTheFirstPlacement_GameOverShowsTheSavedBest()
     {
         Start();
         Pref.GameMode游戏模式 = 3;
@@ -196,7 +196,7 @@ public class BoardTests : Play
     }
 
     [Fact]
-    public void J9_LeaveMidGameAndComeBack_BoardBombsScoreCounterAndTrayRestored()
+    public void LeaveMidGameAndComeBack_BoardBombsScoreCounterAndTrayRestored()
     {
         Start();
         Pref.GameMode游戏模式 = 3;
@@ -232,7 +232,7 @@ public class BoardTests : Play
     [Theory]
     [InlineData(2, "Block")]
     [InlineData(3, "Bomb")]
-    public void J9_ResumedPairsShowTheirRotateRing(int mode, string name)
+    public void ResumedPairsShowTheirRotateRing(int mode, string name)
     {
         string empty = string.Concat(Enumerable.Range(0, 81).Select(n => n / 9 % 8 == 0 || n % 9 % 8 == 0 ? '9' : '0'));
         Start();
@@ -252,7 +252,7 @@ public class BoardTests : Play
     }
 
     [Fact]
-    public void J20_GameOverButtons_ShareMoreAppsAndContinueAfterARewardAd()
+    public void GameOverButtons_ShareMoreAppsAndContinueAfterARewardAd()
     {
         FullBoardGameOver(20, 0);
         Run("wait 2.5");
@@ -280,7 +280,7 @@ public class BoardTests : Play
     }
 
     [Fact]
-    public void J21_PauseIsPushedOverGameAndClosesBackToIt()
+    public void PauseIsPushedOverGameAndClosesBackToIt()
     {
         Start();
         Pref.GameMode游戏模式 = 1;
@@ -296,7 +296,7 @@ public class BoardTests : Play
     [Theory]
     [InlineData(0)]
     [InlineData(1)]
-    public void J28_GameDecorations_PropsPlayTheirScenesAndComeHome(int hex)
+    public void GameDecorations_PropsPlayTheirScenesAndComeHome(int hex)
     {
         Start();
         Pref.IsLOrS判断当前是六边形还是四边形 = hex;
