@@ -1,5 +1,5 @@
-// J18 challenge levels, J19 their results, J20's continue after a rewarded ad on a challenge loss,
-// and J14's guide pushed from a challenge: each played from Main through the planets and the level
+// Challenge levels, their results, the continue after a rewarded ad on a challenge loss,
+// and a guide pushed from a challenge: each played from Main through the planets and the level
 // select, with tray pieces dragged onto the board by a small greedy player.
 using System;
 using System.Collections.Generic;
@@ -116,7 +116,7 @@ public class ChallengeTests : Play
 
     static int Pieces() { return GameManager.Instance.darray.Cast<int>().Count(v => v == 1); }
 
-    // J18: each kind's target is shown (label and the opening banner) and tracked; reaching it by
+    // Each kind's target is shown (label and the opening banner) and tracked; reaching it by
     // play wins. The timed level (digit 5) is won inside its 90 s, the 40-block level (8) inside its
     // blocks. Level 49 (digit 0) makes bombs and obstacles, at times in the same turn. Running out
     // (time, blocks, room) is in the loss test below.
@@ -150,7 +150,7 @@ public class ChallengeTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J19: a win saves the level's stars with the next level open, pays 10 coins a star, and
+    // A win saves the level's stars with the next level open, pays 10 coins a star, and
     // unlocks planet 2 when the stars reach its price (180); Next plays the next level. A level
     // picked after the session started: its stars go to it, not to the level saved at start-up.
     [Fact]
@@ -178,7 +178,7 @@ public class ChallengeTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J19 on a replay: level 61, already won with 3 stars (177 stars in all), won again with 3
+    // On a replay: level 61, already won with 3 stars (177 stars in all), won again with 3
     // adds no star toward planet 2's 180, so the planet stays locked.
     [Fact]
     public void ReplayedLevelWonAgainCountsNoStarsTwiceTowardThePlanet()
@@ -193,7 +193,7 @@ public class ChallengeTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J19, GameOverManager.Chongxin重新游戏: retry marked every level a replay, so the newest level
+    // GameOverManager.Chongxin重新游戏: retry marked every level a replay, so the newest level
     // lost, retried and won left its planet's open level and Next played it again.
     [Fact]
     public void RetriedNewestLevelWonOpensTheNext()
@@ -210,7 +210,7 @@ public class ChallengeTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J19's lose page and J20's continue: the page shows current against target; the continue
+    // The lose page and its continue: the page shows current against target; the continue
     // button plays the reward ad (the self ad, closed after its 14.5 s), then pops back to the
     // board with the remedy for that loss: +15 s (time), +15 blocks, or 5 pieces removed (board
     // full). A win after a continue counts one star: here the score level is then won.
@@ -251,7 +251,7 @@ public class ChallengeTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J14 from a challenge: the first level with items pushes the item guide over the board and
+    // From a challenge: the first level with items pushes the item guide over the board and
     // holds the timer; skipping it, or dragging its piece where the finger shows (the covers open
     // on the items), pops back to the board, which then shows the level's target.
     [Theory]

@@ -1,5 +1,5 @@
-// Issue 3's jobs through the start program's session: J22 ads, J23 in-app purchase, J25 framework
-// utilities, J26 analytics, J27 the AdIapDemoAI test bench.
+// The framework's jobs through the start program's session: ads, in-app purchase, framework
+// utilities, analytics, the AdIapDemoAI test bench.
 using System;
 using System.Collections.Generic;
 using System.IO;

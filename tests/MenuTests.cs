@@ -1,5 +1,5 @@
-// The menu jobs of issue 4 (J1 start-up, J2 main menu, J3 sign-in, J4 mode menu, J15 shop, J16
-// planets, J17 level select) and J28's decorations of those scenes, played through the session.
+// The menu jobs (start-up, main menu, sign-in, mode menu, shop,
+// planets, level select) and the decorations of those scenes, played through the session.
 using System;
 using System.Linq;
 using RENLAVO;
@@ -23,7 +23,7 @@ public class MenuTests : Play
         Start();
     }
 
-    // ---------------------------------------------------------------- J1 start-up
+    // ---------------------------------------------------------------- start-up
 
     [Fact]
     public void StartUpMakesSharedComponentsOnceAndInitialisesIapAdsAndAnalytics()
@@ -43,7 +43,7 @@ public class MenuTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // ---------------------------------------------------------------- J2 main menu
+    // ---------------------------------------------------------------- main menu
 
     [Fact]
     public void MainMenuSwitchesBoardAndOpensShopModeMenuAndHelp()
@@ -98,7 +98,7 @@ public class MenuTests : Play
         Assert.Equal(0, P.IsLOrS判断当前是六边形还是四边形);
     }
 
-    // ---------------------------------------------------------------- J3 daily sign-in
+    // ---------------------------------------------------------------- daily sign-in
 
     [Fact]
     public void SignInGivesCoinsOnceADay()
@@ -122,7 +122,7 @@ public class MenuTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // ---------------------------------------------------------------- J4 mode menu
+    // ---------------------------------------------------------------- mode menu
 
     [Fact]
     public void ModeMenuStartsChallenges()
@@ -153,7 +153,7 @@ public class MenuTests : Play
         Assert.Equal(scene, Scenes());
     }
 
-    // ---------------------------------------------------------------- J15 shop
+    // ---------------------------------------------------------------- shop
 
     const string ShopTitle = "/Canvas/BG/bgParent背景父物体/Title/";
 
@@ -223,7 +223,7 @@ public class MenuTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // ---------------------------------------------------------------- J16 planets
+    // ---------------------------------------------------------------- planets
 
     const string Planets = "/Canvas/BG/panel星球/";
 
@@ -327,7 +327,7 @@ public class MenuTests : Play
         Assert.StartsWith("Game", Scenes());
     }
 
-    // ---------------------------------------------------------------- J17 level select
+    // ---------------------------------------------------------------- level select
 
     [Fact]
     public void LevelSelectShowsPagesStarsAndLocksAndStartsALevel()
@@ -365,7 +365,7 @@ public class MenuTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // ---------------------------------------------------------------- J28 decorations
+    // ---------------------------------------------------------------- decorations
 
     [Fact]
     public void MenuDecorationsRunWithoutErrors()

@@ -1,5 +1,5 @@
-// Issue 5's mode and prop jobs through the start program's session: blocks mode (J6), bomb mode
-// (J7), undo (J10), hammer (J11), recycle bin (J12), prop tutorials (J13) and the tutorial (J14).
+// The mode and prop jobs through the start program's session: blocks mode, bomb mode,
+// undo, hammer, recycle bin, prop tutorials and the tutorial.
 using RENLAVO;
 using UnityEngine;
 using Xunit;
@@ -68,7 +68,7 @@ public class PropTests : Play
 
     static string Label(GameObject bomb) { return bomb.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text; }
 
-    // J6: in blocks mode an obstacle replaces a piece on turn 2, glows on turn 4 and on turn 5 turns
+    // In blocks mode an obstacle replaces a piece on turn 2, glows on turn 4 and on turn 5 turns
     // back into its piece, which merges with the two equal pieces beside it.
     [Fact]
     public void BlocksModeObstacleAppearsFlipsAndMerges()
@@ -99,7 +99,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J7: in bomb mode a bomb appears within six turns reading 07 and counts down one per turn.
+    // In bomb mode a bomb appears within six turns reading 07 and counts down one per turn.
     [Fact]
     public void BombModeBombAppearsAndCountsDown()
     {
@@ -121,7 +121,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J7's rules: a bomb merged with two equal pieces is defused; one that reaches 0 ends the game
+    // Bomb rules: a bomb merged with two equal pieces is defused; one that reaches 0 ends the game
     // as a bomb loss (GameOverZ游戏失败种类 3).
     [Fact]
     public void MergingDefusesABombAndReachingZeroEndsTheGame()
@@ -145,7 +145,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J10: after a placement that merged, undo spends one undo and puts board, score and tray back
+    // After a placement that merged, undo spends one undo and puts board, score and tray back
     // (the tray's new deal, a pair, makes way for the returned single).
     [Fact]
     public void UndoTakesBackTheLastPlacement()
@@ -173,7 +173,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J11: the hammer armed, a tap on a board piece clears that cell and spends one hammer.
+    // The hammer armed, a tap on a board piece clears that cell and spends one hammer.
     [Fact]
     public void HammerClearsTheTappedPiece()
     {
@@ -193,7 +193,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J10/J11's other branches: with none left, a rewarded ad gives a hammer and arms it; with no ad
+    // The props' other branches: with none left, a rewarded ad gives a hammer and arms it; with no ad
     // ready (one is still up) the undo opens the Shop, marked as entered from the game.
     [Fact]
     public void PropsWithNoneLeftGoToTheRewardAdOrTheShop()
@@ -217,7 +217,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J12: a tray piece dropped on the bin is discarded for one bin item and a new single is dealt.
+    // A tray piece dropped on the bin is discarded for one bin item and a new single is dealt.
     [Fact]
     public void BinDiscardsTheTrayPieceAndDealsANewSingle()
     {
@@ -241,7 +241,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J13: the first use of each prop pushes Help1 open on that prop's page; its close pops back.
+    // The first use of each prop pushes Help1 open on that prop's page; its close pops back.
     [Fact]
     public void FirstUseOfAPropOpensHelp1OnItsPage()
     {
@@ -273,7 +273,7 @@ public class PropTests : Play
         Run("press MainManager.PlayBtn开始游戏", "wait 1");
     }
 
-    // J14: the first blocks game opens the tutorial; the guided piece dropped on its slot merges,
+    // The first blocks game opens the tutorial; the guided piece dropped on its slot merges,
     // the blocks 指引 flag is set, and Skip loads Game.
     [Fact]
     public void TutorialGuidesADropAndMergeThenSkipLoadsGame()
@@ -292,7 +292,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J14's other guides: classic goes on to the rotate step (tap the pair upright, then drop it);
+    // Other guides: classic goes on to the rotate step (tap the pair upright, then drop it);
     // a challenge's obstacle guide pops back to its Game and shows the level target.
     [Fact]
     public void ClassicRotateStepAndChallengeGuideFinish()
@@ -316,7 +316,7 @@ public class PropTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // J14 on the hexagonal board: the first hex classic game plays the hex layouts (child 1): the
+    // On the hexagonal board: the first hex classic game plays the hex layouts (child 1): the
     // drop and merge, a tap turning the diagonal pair level, its drop setting the hex flag.
     [Fact]
     public void HexTutorialRunsDropMergeAndRotateThenSkipLoadsGame()

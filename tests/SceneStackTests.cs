@@ -1,4 +1,4 @@
-// J24 (scene stack through the given DDLoadLevel) and J28's DOTween samples, through the start
+// The scene stack (through the given DDLoadLevel) and the DOTween samples, through the start
 // program's session and scene table.
 using RENLAVO;
 using UnityEngine;

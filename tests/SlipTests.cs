@@ -1,4 +1,4 @@
-// The slips mended in given code (gaps.md D and two found since), one test each, played through
+// The slips mended in given code, one test each, played through
 // the start program's session; each fails with its mend undone. Covered elsewhere: the store's
 // Restore (FrameworkTests), unlocking planet 2 after 3 on the square board's planet page
 // (MenuTests) and the classic undo that took the wrong tray piece
@@ -223,7 +223,7 @@ public class SlipTests : Play
         Assert.Empty(EngineHost.Errors);
     }
 
-    // Issue 9, blocks mode (items 1-3).
+    // Blocks mode.
 
     // GameManager.ZA相融: with nothing to flip or merge, the blocks turn was saved before
     // createNewItem产生新棋子 scored and counted it: the merge's 6 and the placement were lost.
