@@ -1,7 +1,6 @@
 // Stand-in for Unity's Transform and RectTransform: a parent/child tree with local position,
 // rotation and scale, world values worked out through the parents. Every object gets a
 // RectTransform; anchoredPosition is the local x/y (anchors at the parent's centre).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@
 // UnityEngine.Events): Text, Image, Button, Toggle and friends hold their values; UnityEvent calls
 // its listeners; pointer events carry screen points; RectTransformUtility follows the one
 // coordinate rule (canvas origin at the screen's centre, world units = canvas units / 100).
-using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
