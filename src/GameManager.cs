@@ -5,8 +5,6 @@ using UnityEngine;
 using RENLAVO;
 using UnityEngine.UI;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using UnityEngine.SceneManagement;
 
 
