@@ -202,7 +202,7 @@ public class BoomItem : MonoBehaviour {
     public IEnumerator Bomb炸弹爆炸()
     {
         GameObject bombText炸弹爆炸 = (GameObject)RENLAVO.DDResourcesDD.Load("Prefabs/BoomImg");
-        bombText炸弹爆炸 = Instantiate(bombText炸弹爆炸) as GameObject;
+        bombText炸弹爆炸 = Instantiate(bombText炸弹爆炸);
         bombText炸弹爆炸.transform.SetParent(GameObject.Find("Canvas").transform);
         bombText炸弹爆炸.ddexSetLayer把父Layer赋给本对象及其子孙();
         bombText炸弹爆炸.transform.localScale = Vector3.one;

@@ -860,7 +860,7 @@ public class CreateItem : MonoBehaviour
             // Square pieces use the Item prefab and Materials/四边形N; hexagonal ones use LItem and
             // Materials/六边形N.
             var itemprefabs = (GameObject)DDResourcesDD.Load("Prefabs/Item");
-            itemprefabs = (GameObject)Instantiate(itemprefabs);
+            itemprefabs = Instantiate(itemprefabs);
             // Parenting must come before the layer copy, since the layer is taken from the parent.
             itemprefabs.transform.SetParent(itemPanel装棋子.transform);
             itemprefabs.ddexSetLayer把父Layer赋给本对象及其子孙();
@@ -921,7 +921,7 @@ public class CreateItem : MonoBehaviour
             int randomNumIx = 1;
             int randomNumIy = 1;
             var itemprefabs = (GameObject)DDResourcesDD.Load("Prefabs/LItem");
-            itemprefabs = (GameObject)Instantiate(itemprefabs);
+            itemprefabs = Instantiate(itemprefabs);
             itemprefabs.transform.SetParent(itemPanel装棋子.transform);
             itemprefabs.ddexSetLayer把父Layer赋给本对象及其子孙();
             itemprefabs.transform.localScale = new Vector3(1, 1, 1);

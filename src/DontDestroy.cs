@@ -304,13 +304,13 @@ public class DontDestroy : MonoBehaviour
                     if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0)
                     {
                         go = RENLAVO.DDResourcesDD.Load("Prefabs/NewItem") as GameObject;
-                        ((MeshRenderer)go.transform.GetChild(0).transform.GetComponent<MeshRenderer>()).material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/四边形{0}", carray[i, j])) as Material;
+                        go.transform.GetChild(0).transform.GetComponent<MeshRenderer>().material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/四边形{0}", carray[i, j])) as Material;
                         v = Vector3.zero;
                     }
                     else
                     {
                         go = RENLAVO.DDResourcesDD.Load("Prefabs/NewLItem") as GameObject;
-                        ((MeshRenderer)go.transform.GetChild(0).transform.GetComponent<MeshRenderer>()).material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/六边形{0}", carray[i, j])) as Material;
+                        go.transform.GetChild(0).transform.GetComponent<MeshRenderer>().material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/六边形{0}", carray[i, j])) as Material;
                         // Hexagonal pieces get a fixed 10-degree X rotation and square pieces get
                         // none. The same rule is repeated for bombs below.
                         v = new Vector3(10, 0);
@@ -341,13 +341,13 @@ public class DontDestroy : MonoBehaviour
                     if (GamePref.sInstance.IsLOrS判断当前是六边形还是四边形 == 0)
                     {
                         go = RENLAVO.DDResourcesDD.Load("Prefabs/4Bomb") as GameObject;
-                        ((MeshRenderer)go.transform.GetChild(0).transform.GetComponent<MeshRenderer>()).material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/4Bomb{0}", carray[i, j])) as Material;
+                        go.transform.GetChild(0).transform.GetComponent<MeshRenderer>().material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/4Bomb{0}", carray[i, j])) as Material;
                         v = Vector3.zero;
                     }
                     else
                     {
                         go = RENLAVO.DDResourcesDD.Load("Prefabs/6Bomb") as GameObject;
-                        ((MeshRenderer)go.transform.GetChild(0).transform.GetComponent<MeshRenderer>()).material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/6Bomb{0}", carray[i, j])) as Material;
+                        go.transform.GetChild(0).transform.GetComponent<MeshRenderer>().material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/6Bomb{0}", carray[i, j])) as Material;
                         v = new Vector3(10, 0);
                     }
                     go = Instantiate(go);
@@ -1189,7 +1189,7 @@ public class DontDestroy : MonoBehaviour
         GameObject go1 = GameObject.Find("/Canvas/BG/Tittle/SingIn遮罩");
         go1.gameObject.SetActive(true);
         GameObject go2 = GameObject.Find("/Canvas/BG/Tittle/SignIn");
-        ((MeshRenderer)go2.transform.GetChild(0).transform.GetComponent<MeshRenderer>()).material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/lihezhezhao")) as Material;
+        go2.transform.GetChild(0).transform.GetComponent<MeshRenderer>().material = RENLAVO.DDResourcesDD.Load(string.Format("Materials/lihezhezhao")) as Material;
     }
     /// <summary>
     /// 是否允许拖拽方法
