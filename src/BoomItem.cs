@@ -15,7 +15,7 @@ public class BoomItem : MonoBehaviour {
     private Text boomText;
     private string slotName;
     private int slotX, slotY;
-    private bool isguangyun = true;
+    private bool noGuangyun = true;
 
     private GameObject lizi;
     private GameObject lizi1;
@@ -29,11 +29,11 @@ public class BoomItem : MonoBehaviour {
         slotName = transform.parent.name.Remove(0, 4);
         slotX = int.Parse(slotName) / GamePref.sInstance.Array数组Y;
         slotY = int.Parse(slotName) % GamePref.sInstance.Array数组Y;
-        // A bomb placed with 3 or fewer starts out warning. isguangyun false marks the warning as
+        // A bomb placed with 3 or fewer starts out warning. noGuangyun false marks the warning as
         // active.
         if (boomIndex <= 3)
         {
-            isguangyun = false;
+            noGuangyun = false;
             guangyunAnim();
         }
 	}
@@ -77,8 +77,8 @@ public class BoomItem : MonoBehaviour {
     }
     IEnumerator Music倒计时警告()
     {
-        // Beeps once a second until isguangyun is set true on explosion.
-        while (!isguangyun)
+        // Beeps once a second until noGuangyun is set true on explosion.
+        while (!noGuangyun)
         {
             GamePool.Music炸弹倒计时警告();
             yield return new WaitForSeconds(1);
@@ -97,10 +97,10 @@ public class BoomItem : MonoBehaviour {
         {
             // Starts the beep loop and then clears the flag. The loop tests the flag only after
             // its first beep, so this order still beeps.
-            if (isguangyun)
+            if (noGuangyun)
             {
                 StartCoroutine(Music倒计时警告());
-                isguangyun = false;
+                noGuangyun = false;
                 guangyunAnim();
             }
             boomText.GetComponent<Text>().color = Color.red;
@@ -111,7 +111,7 @@ public class BoomItem : MonoBehaviour {
         if (boomIndex <= 0)//爆炸消除方块
         {
             // Setting this to true stops the warning beep loop.
-            isguangyun = true;
+            noGuangyun = true;
             StartCoroutine(CreateBombLizi());
 
             StopGuanYun();
