@@ -158,7 +158,7 @@ public class CreateItem : MonoBehaviour
         int emptyRowCount = 0;
         // Starts true so pairs turn on their rotate panel; a restored single sets it false, and
         // each later slot sets it true again before it is read.
-        bool isFalse = true;
+        bool isPair = true;
         // Looked up every time because a resume can happen before any random deal has cached the
         // panel.
         itemPanel装棋子 = GameObject.Find("ItemPanel");
@@ -179,7 +179,7 @@ public class CreateItem : MonoBehaviour
                     {
                         case 0:
                             CreateItem创建棋子(1, 2, int.Parse(GamePref.sInstance.ClassicItemArray2.Substring(i, 1)));
-                            isFalse = false;
+                            isPair = false;
                             break;
                         case 1:
                             CreateItem创建棋子(i + 2, 2, int.Parse(GamePref.sInstance.ClassicItemArray2.Substring(i, 1)));
@@ -195,7 +195,7 @@ public class CreateItem : MonoBehaviour
                     // next save writes the same data back.
                     ItemArray形状2 = GamePref.sInstance.ClassicItemArray形状2;
                     ItemArray2.Add(int.Parse(GamePref.sInstance.ClassicItemArray2.Substring(i, 1)));
-                    if (isFalse)
+                    if (isPair)
                     {
                         rotateGameObject2.gameObject.SetActive(true);
                     }
@@ -212,7 +212,7 @@ public class CreateItem : MonoBehaviour
                         {
                             case 0:
                                 CreateItem创建棋子(1, 1, int.Parse(GamePref.sInstance.BlockItemArray1.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 1, int.Parse(GamePref.sInstance.BlockItemArray1.Substring(i, 1)));
@@ -226,7 +226,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状1 = GamePref.sInstance.BlockItemArray形状1;
                         ItemArray1.Add(int.Parse(GamePref.sInstance.BlockItemArray1.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject1.gameObject.SetActive(true);
                         }
@@ -241,14 +241,14 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.BlockIsItemArray2 == 0)
                 {
-                    isFalse = true;
+                    isPair = true;
                     for (int i = 0; i < GamePref.sInstance.BlockItemArray2.Length; i++)
                     {
                         switch (GamePref.sInstance.BlockItemArray形状2)
                         {
                             case 0:
                                 CreateItem创建棋子(1, 2, int.Parse(GamePref.sInstance.BlockItemArray2.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 2, int.Parse(GamePref.sInstance.BlockItemArray2.Substring(i, 1)));
@@ -262,7 +262,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状2 = GamePref.sInstance.BlockItemArray形状2;
                         ItemArray2.Add(int.Parse(GamePref.sInstance.BlockItemArray2.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject2.gameObject.SetActive(true);
                         }
@@ -275,14 +275,14 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.BlockIsItemArray3 == 0)
                 {
-                    isFalse = true;
+                    isPair = true;
                     for (int i = 0; i < GamePref.sInstance.BlockItemArray3.Length; i++)
                     {
                         switch (GamePref.sInstance.BlockItemArray形状3)
                         {
                             case 0:
                                 CreateItem创建棋子(1, 3, int.Parse(GamePref.sInstance.BlockItemArray3.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 3, int.Parse(GamePref.sInstance.BlockItemArray3.Substring(i, 1)));
@@ -296,7 +296,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状3 = GamePref.sInstance.BlockItemArray形状3;
                         ItemArray3.Add(int.Parse(GamePref.sInstance.BlockItemArray3.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject3.gameObject.SetActive(true);
                         }
@@ -325,7 +325,7 @@ public class CreateItem : MonoBehaviour
                         {
                             case 0:
                                 CreateItem创建棋子(1, 1, int.Parse(GamePref.sInstance.BombItemArray1.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 1, int.Parse(GamePref.sInstance.BombItemArray1.Substring(i, 1)));
@@ -339,8 +339,8 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状1 = GamePref.sInstance.BombItemArray形状1;
                         ItemArray1.Add(int.Parse(GamePref.sInstance.BombItemArray1.Substring(i, 1)));
-                        DDLog.Log(isFalse);
-                        if (isFalse)
+                        DDLog.Log(isPair);
+                        if (isPair)
                         {
                             rotateGameObject1.gameObject.SetActive(true);
                         }
@@ -353,14 +353,14 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.BombIsItemArray2 == 0)
                 {
-                    isFalse = true;
+                    isPair = true;
                     for (int i = 0; i < GamePref.sInstance.BombItemArray2.Length; i++)
                     {
                         switch (GamePref.sInstance.BombItemArray形状2)
                         {
                             case 0:
                                 CreateItem创建棋子(1, 2, int.Parse(GamePref.sInstance.BombItemArray2.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 2, int.Parse(GamePref.sInstance.BombItemArray2.Substring(i, 1)));
@@ -374,7 +374,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状2 = GamePref.sInstance.BombItemArray形状2;
                         ItemArray2.Add(int.Parse(GamePref.sInstance.BombItemArray2.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject2.gameObject.SetActive(true);
                         }
@@ -387,14 +387,14 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.BombIsItemArray3 == 0)
                 {
-                    isFalse = true;
+                    isPair = true;
                     for (int i = 0; i < GamePref.sInstance.BombItemArray3.Length; i++)
                     {
                         switch (GamePref.sInstance.BombItemArray形状3)
                         {
                             case 0:
                                 CreateItem创建棋子(1, 3, int.Parse(GamePref.sInstance.BombItemArray3.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 3, int.Parse(GamePref.sInstance.BombItemArray3.Substring(i, 1)));
@@ -408,7 +408,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状3 = GamePref.sInstance.BombItemArray形状3;
                         ItemArray3.Add(int.Parse(GamePref.sInstance.BombItemArray3.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject3.gameObject.SetActive(true);
                         }
@@ -434,7 +434,7 @@ public class CreateItem : MonoBehaviour
                     {
                         case 0:
                             CreateItem创建棋子(1, 2, int.Parse(GamePref.sInstance.LClassicItemArray2.Substring(i, 1)));
-                            isFalse = false;
+                            isPair = false;
                             break;
                         case 1:
                             CreateItem创建棋子(i + 2, 2, int.Parse(GamePref.sInstance.LClassicItemArray2.Substring(i, 1)));
@@ -448,7 +448,7 @@ public class CreateItem : MonoBehaviour
                     }
                     ItemArray形状2 = GamePref.sInstance.LClassicItemArray形状2;
                     ItemArray2.Add(int.Parse(GamePref.sInstance.LClassicItemArray2.Substring(i, 1)));
-                    if (isFalse)
+                    if (isPair)
                     {
                         rotateGameObject2.gameObject.SetActive(true);
                     }
@@ -464,7 +464,7 @@ public class CreateItem : MonoBehaviour
                         {
                             case 0:
                                 CreateItem创建棋子(1, 1, int.Parse(GamePref.sInstance.LBlockItemArray1.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 1, int.Parse(GamePref.sInstance.LBlockItemArray1.Substring(i, 1)));
@@ -478,7 +478,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状1 = GamePref.sInstance.LBlockItemArray形状1;
                         ItemArray1.Add(int.Parse(GamePref.sInstance.LBlockItemArray1.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject1.gameObject.SetActive(true);
                         }
@@ -491,14 +491,14 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.LBlockIsItemArray2 == 0)
                 {
-                    isFalse = true;
+                    isPair = true;
                     for (int i = 0; i < GamePref.sInstance.LBlockItemArray2.Length; i++)
                     {
                         switch (GamePref.sInstance.LBlockItemArray形状2)
                         {
                             case 0:
                                 CreateItem创建棋子(1, 2, int.Parse(GamePref.sInstance.LBlockItemArray2.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 2, int.Parse(GamePref.sInstance.LBlockItemArray2.Substring(i, 1)));
@@ -512,7 +512,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状2 = GamePref.sInstance.LBlockItemArray形状2;
                         ItemArray2.Add(int.Parse(GamePref.sInstance.LBlockItemArray2.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject2.gameObject.SetActive(true);
                         }
@@ -525,14 +525,14 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.LBlockIsItemArray3 == 0)
                 {
-                    isFalse = true;
+                    isPair = true;
                     for (int i = 0; i < GamePref.sInstance.LBlockItemArray3.Length; i++)
                     {
                         switch (GamePref.sInstance.LBlockItemArray形状3)
                         {
                             case 0:
                                 CreateItem创建棋子(1, 3, int.Parse(GamePref.sInstance.LBlockItemArray3.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 3, int.Parse(GamePref.sInstance.LBlockItemArray3.Substring(i, 1)));
@@ -546,7 +546,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状3 = GamePref.sInstance.LBlockItemArray形状3;
                         ItemArray3.Add(int.Parse(GamePref.sInstance.LBlockItemArray3.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject3.gameObject.SetActive(true);
                         }
@@ -572,7 +572,7 @@ public class CreateItem : MonoBehaviour
                         {
                             case 0:
                                 CreateItem创建棋子(1, 1, int.Parse(GamePref.sInstance.LBombItemArray1.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 1, int.Parse(GamePref.sInstance.LBombItemArray1.Substring(i, 1)));
@@ -586,7 +586,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状1 = GamePref.sInstance.LBombItemArray形状1;
                         ItemArray1.Add(int.Parse(GamePref.sInstance.LBombItemArray1.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject1.gameObject.SetActive(true);
                         }
@@ -599,14 +599,14 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.LBombIsItemArray2 == 0)
                 {
-                    isFalse = true;
+                    isPair = true;
                     for (int i = 0; i < GamePref.sInstance.LBombItemArray2.Length; i++)
                     {
                         switch (GamePref.sInstance.LBombItemArray形状2)
                         {
                             case 0:
                                 CreateItem创建棋子(1, 2, int.Parse(GamePref.sInstance.LBombItemArray2.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 2, int.Parse(GamePref.sInstance.LBombItemArray2.Substring(i, 1)));
@@ -620,7 +620,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状2 = GamePref.sInstance.LBombItemArray形状2;
                         ItemArray2.Add(int.Parse(GamePref.sInstance.LBombItemArray2.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject2.gameObject.SetActive(true);
                         }
@@ -633,14 +633,14 @@ public class CreateItem : MonoBehaviour
                 }
                 if (GamePref.sInstance.LBombIsItemArray3 == 0)
                 {
-                    isFalse = true;
+                    isPair = true;
                     for (int i = 0; i < GamePref.sInstance.LBombItemArray3.Length; i++)
                     {
                         switch (GamePref.sInstance.LBombItemArray形状3)
                         {
                             case 0:
                                 CreateItem创建棋子(1, 3, int.Parse(GamePref.sInstance.LBombItemArray3.Substring(i, 1)));
-                                isFalse = false;
+                                isPair = false;
                                 break;
                             case 1:
                                 CreateItem创建棋子(i + 2, 3, int.Parse(GamePref.sInstance.LBombItemArray3.Substring(i, 1)));
@@ -654,7 +654,7 @@ public class CreateItem : MonoBehaviour
                         }
                         ItemArray形状3 = GamePref.sInstance.LBombItemArray形状3;
                         ItemArray3.Add(int.Parse(GamePref.sInstance.LBombItemArray3.Substring(i, 1)));
-                        if (isFalse)
+                        if (isPair)
                         {
                             rotateGameObject3.gameObject.SetActive(true);
                         }
