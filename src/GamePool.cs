@@ -1,6 +1,6 @@
 /// <summary>
-/// Every spawn helper forwards a fixed string key to DD.DDPool, so the key must match the name the
-/// pool holds exactly. Renaming a method is harmless, but editing a key breaks the lookup.
+/// Every spawn helper forwards a fixed string key to RENLAVO.DDPool, so the key must match the
+/// name the pool holds exactly. Renaming a method is harmless, but editing a key breaks the lookup.
 /// Scene-bound helpers are extension methods on Component, so the spawned object is requested for
 /// the caller's own scene.
 /// </summary>
@@ -241,8 +241,8 @@ public static class GamePool
 
     /// <summary>
     /// This is the GameObject counterpart of the overload above. Both route through
-    /// DD.DDPool.Despawn with the transform, so objects from SpawnGO, SpawnAS and SpawnPS can all
-    /// be returned the same way.
+    /// RENLAVO.DDPool.Despawn with the transform, so objects from SpawnGO, SpawnAS and SpawnPS can
+    /// all be returned the same way.
     /// </summary>
     public static void Despawn(this UnityEngine.GameObject aGameObject) => RENLAVO.DDPool.Despawn(aGameObject.transform);
 }
