@@ -1,6 +1,3 @@
-using System.Security.Policy;
-using UnityEngine;
-
 namespace RENLAVO
 {
     public delegate void DDEventCallback(object data);
