@@ -1,7 +1,5 @@
-using System.Security.Cryptography;
 using UnityEngine;
 using System;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace RENLAVO

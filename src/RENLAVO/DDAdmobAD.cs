@@ -1,5 +1,4 @@
 using System;
-using RENLAVO;
 using GoogleMobileAds.Api;
 
 namespace RENLAVO

@@ -1,9 +1,6 @@
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
-
-using UnityEngine.EventSystems;
 
 namespace RENLAVO
 {

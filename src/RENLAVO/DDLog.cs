@@ -1,9 +1,6 @@
 using System.Diagnostics;
 using System.Collections.Generic;
-using System;
-using System.Reflection;
 
-using UnityEngine;
 using Debug = UnityEngine.Debug;
 
 namespace RENLAVO
