@@ -201,7 +201,7 @@ namespace RENLAVO
 								{
 									// Each popup layer moves its children 1000 units nearer in Z;
 									// for example, the layer with enum value 6 puts them at -2000.
-									child.transform.ddexSetLocalZ(-1000 * ((int)layer - 4));
+									child.transform.ddexSetLocalZ(-1000 * ((int)layer - (int)GameLayerMaskType.pause));
 								}
 							}
 						}
