@@ -69,7 +69,7 @@ namespace RENLAVO
 
 			var container = DDResourcesDD.Load(mResName) as GameObject;
 			
-			var go = GameObject.Instantiate(container) as GameObject;
+			var go = GameObject.Instantiate(container);
 			go.name = mResName;
 			DontDestroyOnLoad(go);
 
@@ -237,7 +237,7 @@ namespace RENLAVO
 			var container = DDResourcesDD.Load("StandAloneSelfAdCanvas") as GameObject;
 			
 			
-			var go = GameObject.Instantiate(container) as GameObject;
+			var go = GameObject.Instantiate(container);
 			go.name = "StandAloneSelfAdCanvas";
 			DontDestroyOnLoad(go);
 			
@@ -323,7 +323,7 @@ namespace RENLAVO
 			var container = DDResourcesDD.Load("StandAlonePageAdCanvas") as GameObject;
 			
 			
-			var go = GameObject.Instantiate(container) as GameObject;
+			var go = GameObject.Instantiate(container);
 			go.name = "StandAlonePageAdCanvas";
 			DontDestroyOnLoad(go);
 
@@ -393,7 +393,7 @@ namespace RENLAVO
 			
 			var container = DDResourcesDD.Load("StandAloneVideoAdCanvas") as GameObject;
 			
-			var go = GameObject.Instantiate(container) as GameObject;
+			var go = GameObject.Instantiate(container);
 			go.name = "StandAloneVideoAdCanvas";
 			DontDestroyOnLoad(go);
 			

@@ -18,7 +18,7 @@ namespace RENLAVO
 			
 			var container = DDResourcesDD.Load("DDHourGlassCanvas") as GameObject;
 			
-			container = GameObject.Instantiate(container) as GameObject;
+			container = GameObject.Instantiate(container);
 			container.name = "DDHourGlass";
 			GameObject.DontDestroyOnLoad(container);
 		}
