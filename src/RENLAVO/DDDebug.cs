@@ -48,14 +48,14 @@ namespace RENLAVO
             {
                 sb = new StringBuilder();
             }
-            string xxx = "                                                                                                                         ";
-            if (level * 4 >= xxx.Length)
+            string padding = "                                                                                                                         ";
+            if (level * 4 >= padding.Length)
             {
-                sb.Append(xxx);
+                sb.Append(padding);
             }
             else
             {
-                sb.Append(xxx.Substring(0, level * 4));
+                sb.Append(padding.Substring(0, level * 4));
             }
             sb.Append(level).Append('.').AppendLine(t.name);
             foreach (Transform child in t)
