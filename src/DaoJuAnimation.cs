@@ -1,9 +1,7 @@
 using DG.Tweening;
 using System.Collections;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using RENLAVO;
-using UnityEngine.UI;
 
 /// <summary>
 /// 道具动画管理类

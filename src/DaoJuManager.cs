@@ -2,7 +2,6 @@ using UnityEngine;
 using RENLAVO;
 using DG.Tweening;
 using System.Collections;
-using UnityEngine.UI;
 
 public class DaoJuManager : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using RENLAVO;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// One level button. It shows stars or a lock from the saved progress of the open planet and board

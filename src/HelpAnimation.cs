@@ -1,6 +1,4 @@
-using DG.Tweening;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Holds references only. Start is empty, so this component animates none of them.

@@ -1,7 +1,5 @@
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.UI;
 
 // Example of sequences
 public class Sequences : MonoBehaviour

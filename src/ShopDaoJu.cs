@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using System.Collections.Generic;
 
 /// <summary>
 /// Animates a shop item or a spawned reward copy. The case labels only match names ending in

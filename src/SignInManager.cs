@@ -1,9 +1,5 @@
-using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using RENLAVO;
 using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
