@@ -143,10 +143,10 @@ public class ControlScrollView : MonoBehaviour
                         }
                         isCurrent是否是当前页面 = false;
                         // The page of the bouncing next level, whose index is this one's + 1. The
-                        // cast runs after integer division, so the floor is a no-op. For example,
+                        // division is an integer one, so the floor is a no-op. For example,
                         // level 16 (index 15) gives 16 / 16 = page 1, where level 17 sits; level
                         // 80 gives page 5, which DDPageView keeps at its last page, 4.
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数.Length - 1 - i + 1) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((GamePref.sInstance.GQ星星数.Length - 1 - i + 1) / 16);
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -164,7 +164,7 @@ public class ControlScrollView : MonoBehaviour
                         isCurrent是否是当前页面 = false;
                         // Subtracts this planet's offset of 80 so the page index is local. For
                         // example, level 100 gives (100 - 80) / 16 = page 1.
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数解锁星球2.Length - 1 - i + 1 - 80) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((GamePref.sInstance.GQ星星数解锁星球2.Length - 1 - i + 1 - 80) / 16);
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -186,7 +186,7 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.GQ星星数解锁星球3.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.GQ星星数解锁星球3.Length - 1 - i + 1 - 160) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((GamePref.sInstance.GQ星星数解锁星球3.Length - 1 - i + 1 - 160) / 16);
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -210,7 +210,7 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.LGQ星星数.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数.Length - 1 - i + 1) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((GamePref.sInstance.LGQ星星数.Length - 1 - i + 1) / 16);
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -226,7 +226,7 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.LGQ星星数解锁星球2.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数解锁星球2.Length - 1 - i + 1 - 80) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((GamePref.sInstance.LGQ星星数解锁星球2.Length - 1 - i + 1 - 80) / 16);
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
@@ -246,7 +246,7 @@ public class ControlScrollView : MonoBehaviour
                             nextGQ下一关跳动 = (GamePref.sInstance.LGQ星星数解锁星球3.Length - 1 - i + 1).ToString();
                         }
                         isCurrent是否是当前页面 = false;
-                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((float)((GamePref.sInstance.LGQ星星数解锁星球3.Length - 1 - i + 1 - 160) / 16));
+                        pageView.mPageIndex第几页0起 = Mathf.FloorToInt((GamePref.sInstance.LGQ星星数解锁星球3.Length - 1 - i + 1 - 160) / 16);
                         pageView.UpdatePageViewLayout修改了属性后更新外观();
                     }
                 }
