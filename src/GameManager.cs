@@ -746,7 +746,6 @@ public class GameManager : MonoBehaviour {
         
         // Flip the mask: 1 (must be empty) becomes 0, and 0 (gap) becomes 10 (ignored). A window
         // matches when every mask cell is either a gap or lies over an empty board cell.
-        int dd = 0;
         for (int i = 0; i < Grid.GetLength(0); i++) {
             for (int j = 0; j < Grid.GetLength(1); j++) {
                 if (Grid[i, j] == 0) {
@@ -1165,7 +1164,6 @@ public class GameManager : MonoBehaviour {
 
     IEnumerator Des删除后再判断能否删除(int i, int j) {
         bool isdes = false;
-        float waitTime = 0;
         count相同数字的个数 = 0;
         listArray存储数组.Clear();
         listRow存储相同数字的位置.Clear();
