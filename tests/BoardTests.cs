@@ -1,6 +1,6 @@
 // The board's jobs through the start program: the classic game (square and hexagonal), game
-// over in the endless modes, save and resume, the game-over buttons, pause, the
-// Game scene's decorations; then rules the jobs rest on.
+// over in the endless modes, save and resume, the game-over buttons, pause, the Game scene's
+// decorations; then rules the jobs rest on.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
-// Challenge levels, their results, the continue after a rewarded ad on a challenge loss,
-// and a guide pushed from a challenge: each played from Main through the planets and the level
-// select, with tray pieces dragged onto the board by a small greedy player.
+// Challenge levels, their results, the continue after a rewarded ad on a challenge loss, and a
+// guide pushed from a challenge: each played from Main through the planets and the level select,
+// with tray pieces dragged onto the board by a small greedy player.
 using System;
 using System.Collections.Generic;
 using System.Linq;

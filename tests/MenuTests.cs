@@ -1,5 +1,5 @@
-// The menu jobs (start-up, main menu, sign-in, mode menu, shop,
-// planets, level select) and the decorations of those scenes, played through the session.
+// The menu jobs (start-up, main menu, sign-in, mode menu, shop, planets, level select) and the
+// decorations of those scenes, played through the session.
 using System;
 using System.Linq;
 using RENLAVO;

@@ -1,5 +1,5 @@
-// The mode and prop jobs through the start program's session: blocks mode, bomb mode,
-// undo, hammer, recycle bin, prop tutorials and the tutorial.
+// The mode and prop jobs through the start program's session: blocks mode, bomb mode, undo,
+// hammer, recycle bin, prop tutorials and the tutorial.
 using RENLAVO;
 using UnityEngine;
 using Xunit;

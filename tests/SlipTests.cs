@@ -1,8 +1,7 @@
-// The slips mended in given code, one test each, played through
-// the start program's session; each fails with its mend undone. Covered elsewhere: the store's
-// Restore (FrameworkTests), unlocking planet 2 after 3 on the square board's planet page
-// (MenuTests) and the classic undo that took the wrong tray piece
-// (PropTests.UndoTakesBackTheLastPlacement).
+// The slips mended in given code, one test each, played through the start program's session;
+// each fails with its mend undone. Covered elsewhere: the store's Restore (FrameworkTests),
+// unlocking planet 2 after 3 on the square board's planet page (MenuTests) and the classic undo
+// that took the wrong tray piece (PropTests.UndoTakesBackTheLastPlacement).
 using System;
 using System.Linq;
 using System.Reflection;
